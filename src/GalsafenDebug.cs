@@ -1,0 +1,8 @@
+using UnityEngine;
+
+class GalsafenDebug
+{
+    public static void Log(object sStr)
+    {
+    }
+}

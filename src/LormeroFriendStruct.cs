@@ -1,0 +1,37 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public enum LormeroFriendEnum {
+	UserAccount,
+	UserNick,
+	StartDate,
+	EndDate,
+	Energy
+};
+
+//lormero's friends(companions) data struct
+public class LormeroFriendStruct {
+	public ArrayList FriendLists;
+	public LormeroFriendStruct() {
+		FriendLists = new ArrayList();
+	}
+	
+	public void ClearFriendInfo() {
+		FriendLists.Clear();
+	}
+	
+	public void AddFriendInfo(JSONObject json_data) {
+		Dictionary<LormeroFriendEnum, string> lormeroFriend = new Dictionary<LormeroFriendEnum, string>();
+		// Enum names are the JSON keys; the bound assumes Energy stays last and values run from
+		// zero without gaps.
+		for(int i = 0; i < (int)LormeroFriendEnum.Energy + 1; ++i) {
+			string enum_name = ((LormeroFriendEnum) i).ToString();
+			if(json_data.HasField(enum_name)) {
+				lormeroFriend[(LormeroFriendEnum)i] = json_data.GetString(json_data[enum_name]);
+			}
+		}
+		// Added even when no field matched.
+		FriendLists.Add(lormeroFriend);		
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Security.Cryptography;
+
+internal class kr
+{
+
+}
