@@ -616,7 +616,7 @@ public class AttendScript : MonoBehaviour {
       moveDescription.setUseEstimatedTime(true);
 
       // Rotate backlight
-      LTDescr rotateAroundLocal = LeanTween.rotateAround(valueObject.transform.Find("Backlight").gameObject, new Vector3(0f, 0f, -0.1f), 360f, 5.0f);
+      rotateAroundLocal = LeanTween.rotateAround(valueObject.transform.Find("Backlight").gameObject, new Vector3(0f, 0f, -0.1f), 360f, 5.0f);
       rotateAroundLocal.setLoopClamp();
       rotateAroundLocal.setRepeat(-1);
       cRotateEventList_.Add(rotateAroundLocal);

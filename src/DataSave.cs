@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using BraroRa;
+using Time = UnityEngine.Time;
 using UnityEngine;
 using System.Collections;
 using System.Runtime.Serialization.Formatters.Binary;

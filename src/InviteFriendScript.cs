@@ -61,10 +61,10 @@ public class InviteFriendScript : MonoBehaviour {
 		}
 		
 		iFontSize_ = (int)(Screen.width / 35f);
-		cTextAreaRect_ = cMainObject_.transform.Find("Invite").GetComponent<BoxCollider>().GetScreenRenderRect();
+		cTextAreaRect_ = Utils.GetScreenRenderRect(cMainObject_.transform.Find("Invite").GetComponent<BoxCollider>());
 
 		iFontSize2_ = (int)(Screen.width / 15f);
-		cTextFieldRect_ = cMainObject_.transform.Find("Recommend").GetComponent<BoxCollider>().GetScreenRenderRect();
+		cTextFieldRect_ = Utils.GetScreenRenderRect(cMainObject_.transform.Find("Recommend").GetComponent<BoxCollider>());
 
 		bInitialized_ = true;
 	}

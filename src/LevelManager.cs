@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class LevelManager : MonoSingleton<LevelManager>
+public partial class LevelManager : MonoSingleton<LevelManager>
 {
     private int LevelNum = 1;
     public int MissionObjectNum;

@@ -1,17 +1,5 @@
 using UnityEngine;
 
-//MobileType
-public enum ChinaMobileType {
-	/// <summary>
-	/// Values are matched by number against the int returned by CheckMobile, so keep this order and
-	/// the -1 start: the following members are 0, 1 and 2.
-	/// </summary>
-	MOBLE_UNKNOWN = -1,
-	MOBLE_CUCC,
-	MOBLE_CMCC,
-	MOBLE_CTCC
-};
-
 public class LormeroSDKBilling
 {
 	static LormeroSDKBilling m_instance;

@@ -117,7 +117,7 @@ public class MailScript : MonoBehaviour {
         int nIndex = 0;
         LormeroNoticeStruct pDataFetch = LormeroNotice.instance.GetNewsList();
         if (null != pDataFetch) {
-            foreach (var p in pDataFetch.NoticeLists) {
+            foreach (Dictionary<LormeroNoticeEnum, string> p in pDataFetch.NoticeLists) {
                 GameObject cNoticeObject = Instantiate(cNoticeTemplate_) as GameObject;
                 cNoticeObject.SetActive(true);
 
@@ -146,7 +146,7 @@ public class MailScript : MonoBehaviour {
         nIndex = 0;
         LormeroNoticeStruct pMailFetch = LormeroNotice.instance.GetMessageList();
         if (null != pMailFetch) {
-            foreach (var p in pMailFetch.NoticeLists) {
+            foreach (Dictionary<LormeroNoticeEnum, string> p in pMailFetch.NoticeLists) {
                 GameObject cMailObject = Instantiate(cMailTemplate_) as GameObject;
                 cMailObject.SetActive(true);
 

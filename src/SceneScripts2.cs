@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using BraroRa;
+using Time = UnityEngine.Time;
 
 
 public class SpeedScript2 : MonoBehaviour

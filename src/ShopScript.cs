@@ -724,7 +724,7 @@ public class ShopScript : MonoBehaviour
 		}
 		
 		Debug.Log(cInfo.iBillingIdx_);
-		MiSDKProcessor.instance.Billing(cInfo.iBillingIdx_, new MiSDKProcessor.LormeroSDKCallback(SuccessBuyRuby));
+		APayProcess.instance.Billing(cInfo.iBillingIdx_, new APayProcess.LormeroSDKCallback(SuccessBuyRuby));
 		
 		MonoSingleton<TalkingDataMgr>.inst.RubyPurchaseTry(cInfo.iBillingIdx_);
 	}

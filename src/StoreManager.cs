@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using BraroRa;
+using Time = UnityEngine.Time;
 using Holoville.HOTween;
 
 /// <summary>

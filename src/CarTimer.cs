@@ -1,0 +1,9 @@
+using UnityEngine;
+using System.Collections;
+
+public class CarTimer : MonoBehaviour
+{
+	public void CarTimerOn()
+	{
+	}
+}

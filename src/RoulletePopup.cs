@@ -1,0 +1,9 @@
+using UnityEngine;
+using System.Collections;
+
+public class RoulletePopup : MonoBehaviour
+{
+	public void ExitBtn()
+	{
+	}
+}

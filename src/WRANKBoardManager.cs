@@ -1,0 +1,9 @@
+using UnityEngine;
+using System.Collections;
+
+public class WRANKBoardManager : MonoSingleton<WRANKBoardManager>
+{
+	public void Open()
+	{
+	}
+}

@@ -1,0 +1,123 @@
+// Stand-in for the sign-in and game-server SDK's friend service (LormeroFriends): the other users
+// are only those a test adds with AddUser; the friend list is kept here. Made on first use.
+// Lists read as null while a request is out; every request is answered two engine frames later.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class LormeroFriends : MonoBehaviour
+{
+    static LormeroFriends current;
+
+    public static LormeroFriends instance
+    {
+        get
+        {
+            if (current == null)
+            {
+                GameObject go = new GameObject("LormeroFriends");
+                DontDestroyOnLoad(go);
+                current = go.AddComponent<LormeroFriends>();
+            }
+            return current;
+        }
+    }
+
+    internal class User
+    {
+        public string Account;
+        public string Name;
+        public int Face;
+        public int Score;
+    }
+
+    readonly List<User> users = new List<User>();
+    readonly List<User> friends = new List<User>();
+    LormeroFriendStruct myList;
+    LormeroFriendStruct suggestList;
+    LormeroProcess friendProcess;
+
+    void Awake() { current = this; }
+
+    // Another user of the server; face is the face type (0 shows face 1), score the ranking score.
+    public void AddUser(string account, string name, int face, int score)
+    {
+        users.Add(new User { Account = account, Name = name, Face = face, Score = score });
+    }
+
+    internal User FindUser(string name) { return users.Find(u => u.Name == name); }
+
+    public void TryToGetMyFriendList(int page)
+    {
+        myList = null;
+        StartCoroutine(LormeroSocial.AfterFrames(() => myList = ToStruct(friends)));
+    }
+
+    public LormeroFriendStruct GetMyFriendList() { return myList; }
+
+    // Up to count users who are not yet friends.
+    public void TryToGetSuggestFriendList(int count, int page)
+    {
+        suggestList = null;
+        StartCoroutine(LormeroSocial.AfterFrames(() =>
+        {
+            List<User> found = users.FindAll(u => !friends.Contains(u));
+            suggestList = ToStruct(found.GetRange(0, Math.Min(count, found.Count)));
+        }));
+    }
+
+    public LormeroFriendStruct GetSuggestFriendList() { return suggestList; }
+
+    // Refused for an unknown account or one already a friend.
+    public void AddMyFriendList(string account, int type)
+    {
+        Answer(() => AddFriend(users.Find(u => u.Account == account)));
+    }
+
+    // Refused for an unknown name or one already a friend.
+    public void FindAndAddMyFriendList(string name, int type)
+    {
+        Answer(() => AddFriend(FindUser(name)));
+    }
+
+    // Refused for an account that is not a friend.
+    public void RemoveMyFriendList(string account, int type)
+    {
+        Answer(() => friends.RemoveAll(u => u.Account == account) > 0);
+    }
+
+    public LormeroProcess GetFriendProcess() { return friendProcess; }
+
+    bool AddFriend(User user)
+    {
+        if (user == null || friends.Contains(user))
+            return false;
+        friends.Add(user);
+        return true;
+    }
+
+    void Answer(Func<bool> request)
+    {
+        friendProcess = LormeroProcess._Processing;
+        StartCoroutine(LormeroSocial.AfterFrames(() =>
+            friendProcess = request() ? LormeroProcess._Success : LormeroProcess._Failed));
+    }
+
+    // Rank is the place by score among all users, 1 for the highest.
+    LormeroFriendStruct ToStruct(List<User> list)
+    {
+        LormeroFriendStruct result = new LormeroFriendStruct();
+        foreach (User user in list)
+        {
+            int rank = 1 + users.FindAll(u => u.Score > user.Score).Count;
+            result.AddFriendInfo(new JSONObject(LormeroSocial.Record(
+                LormeroFriendEnum._UserID.ToString(), user.Account,
+                LormeroFriendEnum._FaceType.ToString(), user.Face.ToString(),
+                LormeroFriendEnum._Name.ToString(), user.Name,
+                LormeroFriendEnum._Score.ToString(), user.Score.ToString(),
+                LormeroFriendEnum._Rank.ToString(), rank.ToString())));
+        }
+        return result;
+    }
+}

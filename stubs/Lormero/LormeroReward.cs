@@ -1,0 +1,76 @@
+// Stand-in for the sign-in and game-server SDK's reward-code service (LormeroReward): the codes
+// are only those a test adds with AddRewardCode, each usable once; the player's own request code
+// is the signed-in account id. Made on first use; answers come two engine frames later.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class LormeroReward : MonoBehaviour
+{
+    static LormeroReward current;
+
+    public static LormeroReward instance
+    {
+        get
+        {
+            if (current == null)
+            {
+                GameObject go = new GameObject("LormeroReward");
+                DontDestroyOnLoad(go);
+                current = go.AddComponent<LormeroReward>();
+            }
+            return current;
+        }
+    }
+
+    readonly Dictionary<string, LormeroRewardENUM> codes = new Dictionary<string, LormeroRewardENUM>();
+    readonly List<string> used = new List<string>();
+    LormeroProcess requestCodeProcess;
+    string requestCode = string.Empty;
+    int requestCodeUses;
+
+    void Awake() { current = this; }
+
+    // A code the server would accept once, with the reward it grants.
+    public void AddRewardCode(string code, LormeroRewardENUM result) { codes[code] = result; }
+
+    // Another player has entered this player's request code.
+    public void UseMyRequestCode() { requestCodeUses++; }
+
+    // Answers target.SendMessage(callbackMethod, result); an unknown, empty or already used code
+    // answers _FailedUse.
+    public void TryToUseRewardCode(string code, GameObject target, string callbackMethod)
+    {
+        StartCoroutine(LormeroSocial.AfterFrames(() =>
+        {
+            LormeroRewardENUM result = LormeroRewardENUM._FailedUse;
+            if (code != null && codes.ContainsKey(code) && !used.Contains(code))
+            {
+                used.Add(code);
+                result = codes[code];
+            }
+            if (target != null)
+                target.SendMessage(callbackMethod, result);
+        }));
+    }
+
+    // Refused unless signed in.
+    public void TryToGetMyRequestCode()
+    {
+        requestCodeProcess = LormeroProcess._Processing;
+        StartCoroutine(LormeroSocial.AfterFrames(() =>
+        {
+            string account = LormeroSocial.instance == null ? null : LormeroSocial.instance.SignedInAccount();
+            requestCode = account ?? string.Empty;
+            requestCodeProcess = account == null ? LormeroProcess._Failed : LormeroProcess._Success;
+        }));
+    }
+
+    public LormeroProcess GetMyRequestCodeStatus() { return requestCodeProcess; }
+
+    public string GetMyRequestCode() { return requestCode; }
+
+    // How many players have entered this player's request code.
+    public int GetCountUseMyRequestCode() { return requestCodeUses; }
+}

@@ -1,0 +1,192 @@
+// Stand-in for the sign-in and game-server SDK's main object (LormeroSocial): a local account that
+// any sign-in is accepted as, key/value storage kept across a restart in a file of its own under
+// the persistent data folder, and the server clock taken from this machine. Each request goes
+// _Processing and is answered two engine frames later.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Text.Json;
+using UnityEngine;
+
+public class LormeroSocial : MonoBehaviour
+{
+    // Null until an object carrying this component has woken up.
+    public static LormeroSocial instance;
+
+    // What the server keeps for the account; written to the file on every change.
+    class Saved
+    {
+        public Dictionary<string, string> Values { get; set; } = new Dictionary<string, string>();
+        public string Account { get; set; } = string.Empty;
+        public string UserName { get; set; } = string.Empty;
+    }
+
+    Saved saved;
+    DateTime serverTime;
+    LormeroProcess serverTimeProcess;
+    LormeroProcess loginProcess;
+    LormeroProcess savingProcess;
+    LormeroProcess setNameProcess;
+
+    static string FilePath { get { return Path.Combine(Application.persistentDataPath, "lormero.json"); } }
+
+    void Awake()
+    {
+        instance = this;
+        DontDestroyOnLoad(gameObject);
+        saved = File.Exists(FilePath) ? JsonSerializer.Deserialize<Saved>(File.ReadAllText(FilePath)) : new Saved();
+    }
+
+    void OnDestroy()
+    {
+        if (instance == this)
+            instance = null;
+    }
+
+    // The key/value store: _Local, _Online and _Both all read and write the same account storage.
+    public void SetValue(string key, string value, LocalOrOnline where)
+    {
+        string old;
+        if (saved.Values.TryGetValue(key, out old) && old == value)
+            return;
+        saved.Values[key] = value;
+        Write();
+    }
+
+    // A key never set reads as an empty string.
+    public string GetValue(string key, LocalOrOnline where)
+    {
+        string value;
+        return saved.Values.TryGetValue(key, out value) ? value : string.Empty;
+    }
+
+    public void GetServerTime()
+    {
+        serverTimeProcess = LormeroProcess._Processing;
+        StartCoroutine(AfterFrames(() =>
+        {
+            serverTime = DateTime.Now;
+            serverTimeProcess = LormeroProcess._Success;
+        }));
+    }
+
+    public LormeroProcess GetServerTimeProcess() { return serverTimeProcess; }
+
+    // The time as it was when the last GetServerTime was answered.
+    public DateTime GetStoredServerTime() { return serverTime; }
+
+    // Any id and password sign in to this device's account, made on the first sign-in.
+    public void TryToLogin(string id, string password, int type)
+    {
+        loginProcess = LormeroProcess._Processing;
+        StartCoroutine(AfterFrames(() =>
+        {
+            if (saved.Account == string.Empty)
+            {
+                saved.Account = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
+                Write();
+            }
+            loginProcess = LormeroProcess._Success;
+        }));
+    }
+
+    public LormeroProcess GetLoginProcess() { return loginProcess; }
+
+    // The account id once signed in, otherwise null.
+    internal string SignedInAccount() { return loginProcess == LormeroProcess._Success ? saved.Account : null; }
+
+    // Refused unless signed in.
+    public void TryToSaveDataToServer(string id, string password, int type)
+    {
+        savingProcess = LormeroProcess._Processing;
+        StartCoroutine(AfterFrames(() =>
+        {
+            if (loginProcess != LormeroProcess._Success)
+            {
+                savingProcess = LormeroProcess._Failed;
+                return;
+            }
+            Write();
+            savingProcess = LormeroProcess._Success;
+        }));
+    }
+
+    public LormeroProcess GetSavingProcess() { return savingProcess; }
+
+    public void SaveLocalDatas() { Write(); }
+
+    public string GetAccountUserName() { return saved.UserName; }
+
+    // True once the account has a user name.
+    public bool GetAccountUserNameStatus() { return saved.UserName != string.Empty; }
+
+    // Refused for an empty name or one another user already has.
+    public void TryToSetUserName(string name)
+    {
+        setNameProcess = LormeroProcess._Processing;
+        StartCoroutine(AfterFrames(() =>
+        {
+            if (string.IsNullOrEmpty(name) || LormeroFriends.instance.FindUser(name) != null)
+            {
+                setNameProcess = LormeroProcess._Failed;
+                return;
+            }
+            saved.UserName = name;
+            Write();
+            setNameProcess = LormeroProcess._Success;
+        }));
+    }
+
+    public LormeroProcess GetSetNameProcess() { return setNameProcess; }
+
+    void Write()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+        File.WriteAllText(FilePath, JsonSerializer.Serialize(saved));
+    }
+
+    // Runs the answer two frames after the request.
+    internal static IEnumerator AfterFrames(Action answer)
+    {
+        yield return null;
+        yield return null;
+        answer();
+    }
+
+    // JSON text of one record with string values, as the server sends it: key, value, key, value...
+    internal static string Record(params string[] keysAndValues)
+    {
+        StringBuilder text = new StringBuilder("{");
+        for (int i = 0; i < keysAndValues.Length; i += 2)
+        {
+            if (i > 0)
+                text.Append(',');
+            text.Append(Quote(keysAndValues[i])).Append(':').Append(Quote(keysAndValues[i + 1]));
+        }
+        return text.Append('}').ToString();
+    }
+
+    static string Quote(string s)
+    {
+        StringBuilder text = new StringBuilder("\"");
+        foreach (char c in s ?? string.Empty)
+        {
+            if (c == '"' || c == '\\')
+                text.Append('\\').Append(c);
+            else if (c == '\n')
+                text.Append("\\n");
+            else if (c == '\r')
+                text.Append("\\r");
+            else if (c == '\t')
+                text.Append("\\t");
+            else if (c < ' ')
+                text.Append("\\u").Append(((int)c).ToString("x4", CultureInfo.InvariantCulture));
+            else
+                text.Append(c);
+        }
+        return text.Append('"').ToString();
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for 2D Toolkit's touchable UI item. Nothing reads a touch screen here: SimulateClick does
+// what a press and release on the item would (a disabled or hidden item ignores it).
+using System;
+using UnityEngine;
+
+public class tk2dUIItem : MonoBehaviour
+{
+    public event Action OnClick;
+    public event Action<tk2dUIItem> OnClickUIItem;
+    public event Action<tk2dUIItem> OnDownUIItem;
+
+    public GameObject sendMessageTarget;
+    public string SendMessageOnClickMethodName = "";
+
+    public void SimulateClick()
+    {
+        if (!enabled || !gameObject.activeInHierarchy) return;
+        if (OnDownUIItem != null) OnDownUIItem(this);
+        if (OnClick != null) OnClick();
+        if (OnClickUIItem != null) OnClickUIItem(this);
+        if (sendMessageTarget != null && !string.IsNullOrEmpty(SendMessageOnClickMethodName))
+        {
+            sendMessageTarget.SendMessage(SendMessageOnClickMethodName, this, SendMessageOptions.DontRequireReceiver);
+        }
+    }
+}
