@@ -16,10 +16,7 @@ public class AdPopCornManager : MonoBehaviour
 		}
 		else
 		{
-			int savedRubies = PlayerPrefs.GetInt("Ruby",0) + int.Parse(quantity);
-			PlayerPrefs.SetInt("Ruby",savedRubies);
-			
-			LormeroSocial.instance.SetValue("Ruby",savedRubies.ToString(),LocalOrOnline._Both); 
+			MonoSingleton<DataSave>.inst.GainRuby(int.Parse(quantity));
 		}
 	}
 	/// <summary>

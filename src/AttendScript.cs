@@ -785,10 +785,11 @@ public class AttendScript : MonoBehaviour {
     // The price is parsed from the label text, so the label must hold only the number.
     int iNeedRuby = System.Convert.ToInt32(cContinueRubyCount_.text);
 
-    // On success only the gems are spent and the reward popup opens. The continue counter is not
-    // changed in this path, so any increment has to happen elsewhere.
+    // On success the gems are spent, the continue is counted (saved with the claim, raising the next
+    // price) and the reward popup opens.
     if (MonoSingleton<DataSave>.inst.RubyNum() >= iNeedRuby) {
       MonoSingleton<DataSave>.inst.ClickaudioPlay();
+      iContinueCount_++;
 
       MonoSingleton<RubyInfo>.inst.FastRubyChange(-iNeedRuby);
       MonoSingleton<RubyInfo>.inst.RubyMove(iNeedRuby, MonoSingleton<RubyInfo>.inst.RubyObject.transform.position.pZ(-50.0f),

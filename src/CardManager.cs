@@ -250,6 +250,7 @@ public class CardManager : MonoSingleton<CardManager>
                     }
 
                     SuccessCount++;
+                    StartCoroutine(Btn_GetGold(SpriteNum_A.transform.position));
                     Instantiate(Resources.Load("runwayParticle"), SpriteNum_A.transform.position.pZ(-1f), Quaternion.identity);
                     Instantiate(Resources.Load("runwayParticle"), SpriteNum_B.transform.position.pZ(-1f), Quaternion.identity);                
                     

@@ -126,6 +126,7 @@ public class FriendInsertBoardManager : MonoBehaviour {
     IEnumerator FriendListShow()
     {
         MonoSingleton<DataSave>.inst.WaitingBoard.SetActive(true);
+        temp = null;
 
         while (temp == null)
         {

@@ -2982,7 +2982,7 @@ public class GameManager1 : MonoSingleton<GameManager1>
 				int Clear = MonoSingleton<DataSave>.inst.ClearLevel + 1;
 				MonoSingleton<DataSave>.inst.SetClearLevel(Clear);
 				
-				MonoSingleton<DataSave>.inst.SetStageState("stage" + MonoSingleton<DataSave>.inst.MissionContents, 1);
+				MonoSingleton<DataSave>.inst.SetStageState(MonoSingleton<DataSave>.inst.MissionContents, 1);
 				// A zero-star entry is appended when GetStarInfoCount is at most LevelNum.
 				// Existing entries are left unchanged.
 				if (MonoSingleton<DataSave>.inst.GetStarInfoCount() <= LevelNum)
@@ -3024,7 +3024,7 @@ public class GameManager1 : MonoSingleton<GameManager1>
 				int Clear = MonoSingleton<DataSave>.inst.ClearLevel + 1;
 				MonoSingleton<DataSave>.inst.SetClearLevel(Clear);
 				
-				MonoSingleton<DataSave>.inst.SetStageState("stage" + MonoSingleton<DataSave>.inst.MissionContents, 1);
+				MonoSingleton<DataSave>.inst.SetStageState(MonoSingleton<DataSave>.inst.MissionContents, 1);
 				if (MonoSingleton<DataSave>.inst.GetStarInfoCount() <= LevelNum)
 				{
 					MonoSingleton<DataSave>.inst.StarAddData(0);

@@ -6,8 +6,9 @@ public class GoldPinUnlock : MonoBehaviour {
 	bool LockBtn;
 	// Use this for initialization
 	void Start () {
-		// A saved value other than 0 means this button was already unlocked, so it is removed.
-		if (int.Parse(LormeroSocial.instance.GetValue(gameObject.name,LocalOrOnline._Both))!=0)
+		// A saved value other than 0 means this button was already unlocked, so it is removed; a
+		// key never saved reads as an empty string.
+		if (int.TryParse(LormeroSocial.instance.GetValue(gameObject.name,LocalOrOnline._Both), out int unlocked) && unlocked!=0)
 			Destroy(gameObject);
 	}
 	

@@ -30,6 +30,7 @@ public class RankGame : MonoBehaviour
 			cOnState_.SetActive(true);
             cOffState_.SetActive(false);
 		}
+		StartCoroutine("Bonus");
 	}
 	
 	bool reset = true;

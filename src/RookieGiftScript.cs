@@ -17,6 +17,7 @@ public class RookieGiftScript : MonoBehaviour
 		cMainObject_ = transform.Find("MainObject").gameObject;
 		cMainObject_.transform.localScale = Vector3.zero;
 		cMainObject_.SetActive(false);
+		cRewardIcons_ = cMainObject_.transform.Find("RewardIcons").gameObject;
 		
 		cRewardInfoList_.Clear();
 		cRewardInfoList_.Add(new RewardInfo(MinorType.eGold, 10000));

@@ -681,6 +681,7 @@ public class ShopScript : MonoBehaviour
 			StartCoroutine(MoneyInfo.inst.CoinMoving(iRangeCount, cObject.transform.position.pZ(-15), MoneyInfo.inst.CoinObject.transform.position.pZ(-15)));
 			RubyInfo.inst.RubyChange(-iRubyCost, false);
 			RubyInfo.inst.RubyMove(iRubyCost > 10 ? 10 : iRubyCost, RubyInfo.inst.RubyObject.transform.position.pZ(-10), cObject.transform.position.pZ(RubyInfo.inst.RubyObject.transform.position.z - 10));
+			Close();
 		}
 		else
 		{
@@ -688,7 +689,6 @@ public class ShopScript : MonoBehaviour
 		}
 		
 		bProcess_ = false;
-		Close();		
 	}
 	
 	void OpenRubyOBTPopup()

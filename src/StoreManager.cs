@@ -642,8 +642,7 @@ public class StoreManager : MonoSingleton<StoreManager> {
 
                 cObject.transform.Find("BtnPink").GetComponent<tk2dUIItem>().OnClick += () =>
                 {
-                    // bGoldPinChanged_ is still false at this point, so 0 is stored. The in-memory
-                    // flag becomes true a few lines below.
+                    MonoSingleton<DataSave>.inst.bGoldPinChanged_ = true;
                     PlayerPrefs.SetInt("GoldPinChanged", Convert.ToInt32(MonoSingleton<DataSave>.inst.bGoldPinChanged_));
                     PlayerPrefs.SetInt("GoldPinNumber", 0);
 
@@ -652,7 +651,6 @@ public class StoreManager : MonoSingleton<StoreManager> {
 
                     MonoSingleton<RubyInfo>.inst.RubyMove(30, cObject.transform.Find("ruby").position, new Vector3(2, 19, 0));
                     MonoSingleton<RubyInfo>.inst.RubyChange(iRewardRuby, false);
-                    MonoSingleton<DataSave>.inst.bGoldPinChanged_ = true;
                     MonoSingleton<DataSave>.inst.GoldPinNumber = 0;
                     
                     BackBoard.SetActive(false);

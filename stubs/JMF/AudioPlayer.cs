@@ -1,16 +1,14 @@
-// Stand-in for the match-3 board framework: the board's sound and animation players.
+// Stand-in for the match-3 board framework: the board's sound and animation players. There is no
+// sound or art here, so they play nothing.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class AudioPlayer
 {
-	public List<PlayFx> played = new List<PlayFx>();
-	public void playSound(PlayFx fx) { played.Add(fx); }
+	public void playSound(PlayFx fx) { }
 }
 
 public class AnimPlayer
 {
-	public List<animType> played = new List<animType>();
-	public void doAnim(animType type, int x, int y) { played.Add(type); }
+	public void doAnim(animType type, int x, int y) { }
 }

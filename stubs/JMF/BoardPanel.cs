@@ -1,4 +1,5 @@
-// Stand-in for the match-3 board framework: the panel under a board cell.
+// Stand-in for the match-3 board framework: the panel under a board cell, with the rules of its
+// panel type (pnd) and the hits it can still take.
 using System;
 using UnityEngine;
 

@@ -4,11 +4,14 @@ using UnityEngine;
 
 public class GamePiece
 {
-	public int slotNum;
-	public Board master;
+	// The colour id of the piece, as listed in LevelManager.ObjectColorList.
+	public int type;
+
+	public GamePiece(int type) { this.type = type; }
 }
 
 public class PieceDefinition
 {
+	// One skin per active colour, in the order of the level's ObjectColorList row.
 	public GameObject[] skin = new GameObject[0];
 }

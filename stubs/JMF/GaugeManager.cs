@@ -1,4 +1,5 @@
-// Stand-in for the match-3 board framework: the power gauge beside the board.
+// Stand-in for the match-3 board framework: the gauge beside the board. There is no gauge art
+// here, so an item touch changes nothing.
 using System;
 using UnityEngine;
 

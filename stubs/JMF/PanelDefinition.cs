@@ -1,4 +1,6 @@
-// Stand-in for the match-3 board framework: the rules of a panel type.
+// Stand-in for the match-3 board framework: the rules of a panel type. This base is the basic
+// panel: it holds a piece that can be matched, swapped and fall, and a splash does nothing to it.
+// splashDamage returns true when the panel handled the hit itself.
 using System;
 using UnityEngine;
 

@@ -1,4 +1,5 @@
-// Stand-in for the match-3 board framework: the move limit and treasure goals of a level.
+// Stand-in for the match-3 board framework: the level's move limit and treasure goals, kept beside
+// the board. The board reads allowedMoves after every move, so RelayGame has nothing to restart.
 using System;
 using UnityEngine;
 

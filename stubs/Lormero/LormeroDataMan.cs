@@ -1,32 +1,10 @@
 // Stand-in for the sign-in and game-server SDK's data upload (LormeroDataMan): SaveToServer writes
-// out the values LormeroSocial keeps and counts the uploads. Made on first use.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
+// out the values LormeroSocial keeps and counts the uploads.
 
-public class LormeroDataMan : MonoBehaviour
+public class LormeroDataMan : LormeroService<LormeroDataMan>
 {
-    static LormeroDataMan current;
-
-    public static LormeroDataMan instance
-    {
-        get
-        {
-            if (current == null)
-            {
-                GameObject go = new GameObject("LormeroDataMan");
-                DontDestroyOnLoad(go);
-                current = go.AddComponent<LormeroDataMan>();
-            }
-            return current;
-        }
-    }
-
     // How many times SaveToServer has been called.
     public int SaveCount { get; private set; }
-
-    void Awake() { current = this; }
 
     public void SaveToServer()
     {

@@ -1,29 +1,11 @@
 // Stand-in for the sign-in and game-server SDK's friend service (LormeroFriends): the other users
-// are only those a test adds with AddUser; the friend list is kept here. Made on first use.
-// Lists read as null while a request is out; every request is answered two engine frames later.
+// are only those a test adds with AddUser; the friend list is kept here. Lists read as null
+// while a request is out; every request is answered two engine frames later.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
 
-public class LormeroFriends : MonoBehaviour
+public class LormeroFriends : LormeroService<LormeroFriends>
 {
-    static LormeroFriends current;
-
-    public static LormeroFriends instance
-    {
-        get
-        {
-            if (current == null)
-            {
-                GameObject go = new GameObject("LormeroFriends");
-                DontDestroyOnLoad(go);
-                current = go.AddComponent<LormeroFriends>();
-            }
-            return current;
-        }
-    }
-
     internal class User
     {
         public string Account;
@@ -37,8 +19,6 @@ public class LormeroFriends : MonoBehaviour
     LormeroFriendStruct myList;
     LormeroFriendStruct suggestList;
     LormeroProcess friendProcess;
-
-    void Awake() { current = this; }
 
     // Another user of the server; face is the face type (0 shows face 1), score the ranking score.
     public void AddUser(string account, string name, int face, int score)
@@ -104,13 +84,13 @@ public class LormeroFriends : MonoBehaviour
             friendProcess = request() ? LormeroProcess._Success : LormeroProcess._Failed));
     }
 
-    // Rank is the place by score among all users, 1 for the highest.
+    // Rank is the place by score among all users, this player's ranking score included, 1 for the highest.
     LormeroFriendStruct ToStruct(List<User> list)
     {
         LormeroFriendStruct result = new LormeroFriendStruct();
         foreach (User user in list)
         {
-            int rank = 1 + users.FindAll(u => u.Score > user.Score).Count;
+            int rank = 1 + users.FindAll(u => u.Score > user.Score).Count + (LormeroRanking.instance.GetScore(0) > user.Score ? 1 : 0);
             result.AddFriendInfo(new JSONObject(LormeroSocial.Record(
                 LormeroFriendEnum._UserID.ToString(), user.Account,
                 LormeroFriendEnum._FaceType.ToString(), user.Face.ToString(),

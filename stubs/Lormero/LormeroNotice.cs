@@ -1,34 +1,13 @@
 // Stand-in for the sign-in and game-server SDK's notice service (LormeroNotice): the news and the
 // mail are only what a test adds with AddNotice and AddMessage, listed in the order added.
-// Made on first use.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using UnityEngine;
 
-public class LormeroNotice : MonoBehaviour
+public class LormeroNotice : LormeroService<LormeroNotice>
 {
-    static LormeroNotice current;
-
-    public static LormeroNotice instance
-    {
-        get
-        {
-            if (current == null)
-            {
-                GameObject go = new GameObject("LormeroNotice");
-                DontDestroyOnLoad(go);
-                current = go.AddComponent<LormeroNotice>();
-            }
-            return current;
-        }
-    }
-
     readonly List<string> news = new List<string>();
     readonly List<string> messages = new List<string>();
-
-    void Awake() { current = this; }
 
     public void AddNotice(string title, string desc, DateTime date) { news.Add(Record(news.Count, title, desc, date)); }
 

@@ -1,31 +1,10 @@
 // Stand-in for the sign-in and game-server SDK's leaderboard (LormeroRanking): keeps the last
-// score sent to each board. Made on first use.
-using System;
-using System.Collections;
+// score sent to each board.
 using System.Collections.Generic;
-using UnityEngine;
 
-public class LormeroRanking : MonoBehaviour
+public class LormeroRanking : LormeroService<LormeroRanking>
 {
-    static LormeroRanking current;
-
-    public static LormeroRanking instance
-    {
-        get
-        {
-            if (current == null)
-            {
-                GameObject go = new GameObject("LormeroRanking");
-                DontDestroyOnLoad(go);
-                current = go.AddComponent<LormeroRanking>();
-            }
-            return current;
-        }
-    }
-
     readonly Dictionary<int, int> scores = new Dictionary<int, int>();
-
-    void Awake() { current = this; }
 
     public void SetScore(int score, int board) { scores[board] = score; }
 

@@ -1,36 +1,16 @@
 // Stand-in for the sign-in and game-server SDK's reward-code service (LormeroReward): the codes
 // are only those a test adds with AddRewardCode, each usable once; the player's own request code
-// is the signed-in account id. Made on first use; answers come two engine frames later.
-using System;
-using System.Collections;
+// is the signed-in account id. Answers come two engine frames later.
 using System.Collections.Generic;
 using UnityEngine;
 
-public class LormeroReward : MonoBehaviour
+public class LormeroReward : LormeroService<LormeroReward>
 {
-    static LormeroReward current;
-
-    public static LormeroReward instance
-    {
-        get
-        {
-            if (current == null)
-            {
-                GameObject go = new GameObject("LormeroReward");
-                DontDestroyOnLoad(go);
-                current = go.AddComponent<LormeroReward>();
-            }
-            return current;
-        }
-    }
-
     readonly Dictionary<string, LormeroRewardENUM> codes = new Dictionary<string, LormeroRewardENUM>();
     readonly List<string> used = new List<string>();
     LormeroProcess requestCodeProcess;
     string requestCode = string.Empty;
     int requestCodeUses;
-
-    void Awake() { current = this; }
 
     // A code the server would accept once, with the reward it grants.
     public void AddRewardCode(string code, LormeroRewardENUM result) { codes[code] = result; }

@@ -123,13 +123,13 @@ public class LormeroSocial : MonoBehaviour
     // True once the account has a user name.
     public bool GetAccountUserNameStatus() { return saved.UserName != string.Empty; }
 
-    // Refused for an empty name or one another user already has.
+    // Refused unless signed in, and for an empty name or one another user already has.
     public void TryToSetUserName(string name)
     {
         setNameProcess = LormeroProcess._Processing;
         StartCoroutine(AfterFrames(() =>
         {
-            if (string.IsNullOrEmpty(name) || LormeroFriends.instance.FindUser(name) != null)
+            if (SignedInAccount() == null || string.IsNullOrEmpty(name) || LormeroFriends.instance.FindUser(name) != null)
             {
                 setNameProcess = LormeroProcess._Failed;
                 return;

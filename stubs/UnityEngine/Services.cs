@@ -137,7 +137,7 @@ namespace UnityEngine
         /// <summary>Prefabs by path, as the editor would hold them; a path with none loads a blank placeholder.</summary>
         public static readonly Dictionary<string, Object> prefabs = new Dictionary<string, Object>();
 
-        public static Object Load(string path) { return Load(path, typeof(GameObject)); }
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static Object Load(string path, Type type)
         {
             Object found;

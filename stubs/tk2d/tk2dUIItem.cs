@@ -1,5 +1,6 @@
 // Stand-in for 2D Toolkit's touchable UI item. Nothing reads a touch screen here: SimulateClick does
-// what a press and release on the item would (a disabled or hidden item ignores it).
+// what a press and release on the item would. A touch misses an item that is disabled, hidden or whose
+// collider is off.
 using System;
 using UnityEngine;
 
@@ -15,6 +16,8 @@ public class tk2dUIItem : MonoBehaviour
     public void SimulateClick()
     {
         if (!enabled || !gameObject.activeInHierarchy) return;
+        Collider hit = GetComponent<Collider>();
+        if (hit != null && !hit.enabled) return;
         if (OnDownUIItem != null) OnDownUIItem(this);
         if (OnClick != null) OnClick();
         if (OnClickUIItem != null) OnClickUIItem(this);

@@ -1,5 +1,5 @@
-// Stand-in for 2D Toolkit's progress bar: keeps its fill between 0 and 1. Pos is a flag the game's
-// own copy of the bar carried; it is only kept.
+// Stand-in for 2D Toolkit's progress bar: keeps its fill between 0 and 1. Pos is a flag that the game
+// sets on its gauge bar; it is only kept.
 using UnityEngine;
 
 public class tk2dUIProgressBar : MonoBehaviour
