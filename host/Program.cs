@@ -40,6 +40,7 @@ public static class Program
         root.AddComponent<DataSave>();
         foreach (string board in new[] { "ShopBoard", "Waiting" })
             new GameObject(board).transform.parent = root.transform;
+        root.transform.Find("Waiting").gameObject.SetActive(false);
         root.SetActive(true);
     }
 

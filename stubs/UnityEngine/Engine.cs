@@ -96,7 +96,13 @@ namespace UnityEngine
             return null;
         }
 
-        internal static bool Call(Component c, string name, object value) { return Call(c, name, value, true) != (object)Missing.Value; }
+        /// <summary>Calls a message; one that returns an IEnumerator runs as a coroutine, as SendMessage does.</summary>
+        internal static bool Call(Component c, string name, object value)
+        {
+            object r = Call(c, name, value, true);
+            if (r is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)r, name);
+            return r != (object)Missing.Value;
+        }
 
         static object Call(Component c, string name, object value, bool unused)
         {

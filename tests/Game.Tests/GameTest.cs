@@ -40,4 +40,16 @@ public abstract class GameTest : IDisposable
         if (parent != null) go.transform.parent = parent;
         return go.AddComponent<T>();
     }
+
+    /// <summary>The object at a slash-separated path below the parent, made where it is missing.</summary>
+    protected static GameObject Node(string path, Transform parent = null)
+    {
+        foreach (string name in path.Split('/'))
+        {
+            Transform found = parent != null ? parent.Find(name) : null;
+            (found = found ?? new GameObject(name).transform).parent = parent;
+            parent = found;
+        }
+        return parent.gameObject;
+    }
 }

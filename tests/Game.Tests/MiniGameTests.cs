@@ -11,19 +11,6 @@ public class MiniGameTests : GameTest
 {
     // Scene building helpers
 
-    static GameObject Node(string path, Transform parent = null)
-    {
-        GameObject go = null;
-        foreach (string name in path.Split('/'))
-        {
-            Transform found = parent != null ? parent.Find(name) : null;
-            go = found != null ? found.gameObject : new GameObject(name);
-            go.transform.parent = parent;
-            parent = go.transform;
-        }
-        return go;
-    }
-
     static T Add<T>(string path, Transform parent = null) where T : Component
     {
         return Node(path, parent).AddComponent<T>();

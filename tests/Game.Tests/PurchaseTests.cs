@@ -123,10 +123,10 @@ public class PurchaseTests : GameTest
         GoldPinBoard pins = Pins(data);
         RubyEventBoard sale = Make<RubyEventBoard>("RubyEventBoard");
         sale.RubyEventText = Node<tk2dTextMesh>(sale.transform, "Text");
-        sale.BuyBtn = Node(sale.transform, "BuyBtn");
+        sale.BuyBtn = Node("BuyBtn", sale.transform);
         BounsRouletteManager roulette = Make<BounsRouletteManager>("BounsRouletteManager");
         Transform r = roulette.transform;
-        roulette.Roulette1 = Node(r, "Roulette1"); roulette.Roulette2 = Node(r, "Roulette2"); roulette.SpinPlus = Node(r, "SpinPlus");
+        roulette.Roulette1 = Node("Roulette1", r); roulette.Roulette2 = Node("Roulette2", r); roulette.SpinPlus = Node("SpinPlus", r);
         roulette.SpinText = Node<tk2dTextMesh>(r, "SpinText"); roulette.MoreBuy = Node<tk2dSprite>(r, "MoreBuy"); roulette.SpinBtn = Node<tk2dSprite>(r, "SpinBtn");
         roulette.RubyCountSprite = Many<tk2dSprite>(4, r); roulette.RCount = Many<tk2dSprite>(2, r);
         sale.gameObject.SetActive(true);
@@ -233,21 +233,21 @@ public class PurchaseTests : GameTest
         Program.BuildTitle();
         DataSave data = DataSave.inst;
         Transform root = data.transform;
-        data.InAppBoard = Node(root, "InAppBoard"); data.BlackBoard = Node(root, "BlackBoard"); data.GoldBoard = Node(root, "GoldBoard");
-        data.GoldPinBoard = Node(root, "GoldPinBoard"); data.ItemBoard = Node(root, "ItemBoard"); data.StoreSelling = Node(root, "StoreSelling");
+        data.InAppBoard = Node("InAppBoard", root); data.BlackBoard = Node("BlackBoard", root); data.GoldBoard = Node("GoldBoard", root);
+        data.GoldPinBoard = Node("GoldPinBoard", root); data.ItemBoard = Node("ItemBoard", root); data.StoreSelling = Node("StoreSelling", root);
         foreach (GameObject board in new[] { data.InAppBoard, data.BlackBoard, data.GoldBoard, data.GoldPinBoard, data.ItemBoard, data.StoreSelling })
             board.SetActive(false);
-        data.FirstBuyBoard = Node(root, "FirstBuyBoard/MainObject").transform.parent.gameObject;
+        data.FirstBuyBoard = Node("FirstBuyBoard/MainObject", root).transform.parent.gameObject;
         data.FirstBuyBoard.AddComponent<FirstBuyScript>();
         data.iTutoItemReceived = 1;
         data.GainRuby(rubies);
         data.GainMoney(gold);
 
         RubyInfo ruby = Make<RubyInfo>("RubyInfo");
-        ruby.RubySprite = Many<tk2dSprite>(5, Node(ruby.transform, "GameObject").transform); ruby.RubyObject = Node(ruby.transform, "Icon");
+        ruby.RubySprite = Many<tk2dSprite>(5, Node("GameObject", ruby.transform).transform); ruby.RubyObject = Node("Icon", ruby.transform);
         MoneyInfo money = Make<MoneyInfo>("MoneyInfo");
         money.gameObject.AddComponent<tk2dUIItem>();
-        money.MoneySprite = Many<tk2dSprite>(8, Node(money.transform, "GameObject").transform); money.CoinObject = Node(money.transform, "Icon");
+        money.MoneySprite = Many<tk2dSprite>(8, Node("GameObject", money.transform).transform); money.CoinObject = Node("Icon", money.transform);
         CurrentITEM items = Make<CurrentITEM>("CurrentITEM");
         items.m_CurrentItemText = Many<tk2dTextMesh>(8, items.transform); items.ITEM_InfoText = Node<tk2dTextMesh>(items.transform, "Info");
         items.Select_Item = Many<tk2dUIItem>(8, items.transform);
@@ -264,28 +264,28 @@ public class PurchaseTests : GameTest
         foreach (string flag in new[] { "bRubyProductInit_", "bItemProductInit_", "bSetItemProductInit_" })
             typeof(ShopScript).GetField(flag, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         GameObject board = DataSave.inst.ShopBoard;
-        Transform main = Node(board.transform, "MainObject").transform;
+        Transform main = Node("MainObject", board.transform).transform;
         foreach (string tab in new[] { "Gold", "Ruby", "Item", "Set" }) Node<tk2dUIToggleButton>(main, "Tab/" + tab);
-        Node(main, "RubyPopup");
+        Node("RubyPopup", main);
         for (int i = 0; i < 3; i++) Button(main, "Content/Gold/" + i, board, "BuyGold");
         foreach (int price in new[] { 2, 6, 12, 20, 30, 60, 120 }) Button(main, "Content/Ruby/" + price, board, "BuyRuby");
 
-        Transform item = Node(main, "Content/Item_New").transform;
+        Transform item = Node("Content/Item_New", main).transform;
         for (int i = 0; i < 8; i++)
         {
             Node<tk2dTextMesh>(item, "Category/" + i + "/Count");
             Node<tk2dUIToggleButton>(item, "Category/" + i).gameObject.AddComponent<tk2dUIItem>();
         }
-        Node(item, "Star");
+        Node("Star", item);
         Node<SysFontText>(item, "SubInfos/0ITEM/ITEM_INFO_BOX/Text");
-        for (int j = 1; j <= 6; j++) Price(Node(item, "SubInfos/0ITEM/" + j).transform).gameObject.AddComponent<tk2dUIItem>();
-        Transform buy = Price(Node(item, "BuyPopup").transform);
+        for (int j = 1; j <= 6; j++) Price(Node("SubInfos/0ITEM/" + j, item).transform).gameObject.AddComponent<tk2dUIItem>();
+        Transform buy = Price(Node("BuyPopup", item).transform);
         Node<tk2dSprite>(buy, "Icon"); Node<tk2dSprite>(buy, "BtnPinkmini/CaptionImage"); Node<SysFontText>(buy, "ConfirmMessage/Text");
 
-        Transform set = Node(main, "Content/Set").transform;
-        Node(set, "ScrollArea/Container"); Node<tk2dUIScrollableArea>(set, "ScrollArea");
-        Transform popup = Price(Node(set, "Btn").transform);
-        Node<tk2dSprite>(popup, "BtnPinkmini/Sprite0"); Node(popup, "ConfirmMessage/Text");
+        Transform set = Node("Content/Set", main).transform;
+        Node("ScrollArea/Container", set); Node<tk2dUIScrollableArea>(set, "ScrollArea");
+        Transform popup = Price(Node("Btn", set).transform);
+        Node<tk2dSprite>(popup, "BtnPinkmini/Sprite0"); Node("ConfirmMessage/Text", popup);
         Transform template = Price(Button(set, "SetTemplate", board, "SetItemButtonClicked").transform);
         Node<SysFontText>(template, "Name/Text");
         foreach (string icon in new[] { "Gold", "0", "1", "2", "3", "4", "5", "6", "7" })
@@ -293,7 +293,7 @@ public class PurchaseTests : GameTest
             Node<tk2dTextMesh>(template, "Icons/" + icon + "/Count");
             Node<tk2dTextMesh>(popup, "Black/" + icon + "/Icon/ItemCOUNT");
         }
-        for (int i = 0; i < 4; i++) Node(template, "Plus/" + i);
+        for (int i = 0; i < 4; i++) Node("Plus/" + i, template);
         foreach (Transform hidden in new[] { buy, template, popup }) hidden.gameObject.SetActive(false);
         ShopScript shop = board.AddComponent<ShopScript>();
         Engine.Frame(0.02f);
@@ -304,8 +304,8 @@ public class PurchaseTests : GameTest
     static InventoryScript Bag()
     {
         InventoryScript bag = Make<InventoryScript>("Inventory");
-        Transform inven = Node(bag.transform, "MainObject/Inven").transform;
-        Node(inven, "Star");
+        Transform inven = Node("MainObject/Inven", bag.transform).transform;
+        Node("Star", inven);
         for (int i = 0; i < 8; i++) { Node<tk2dTextMesh>(inven, "Icons/" + i + "/Count"); Node<SysFontText>(inven, "Desc/" + i + "/Text"); }
         bag.gameObject.SetActive(true);
         return bag;
@@ -319,11 +319,11 @@ public class PurchaseTests : GameTest
         board.m_CurrentItemText = Many<tk2dTextMesh>(8, root); board.m_ItemInfoSysFont = Many<SysFontText>(8, root);
         board.m_ToggleGroup = Node<tk2dUIToggleButtonGroup>(root, "Toggles");
         board.m_ToggleGroup.ToggleBtns = Many<tk2dUIToggleButton>(8, board.m_ToggleGroup.transform);
-        board.m_Star = Node(root, "Star").transform;
+        board.m_Star = Node("Star", root).transform;
         ItemBuyBoard buy = board.m_ItemBuyBoard = Make<ItemBuyBoard>("BuyBoard", root);
         Transform b = buy.transform;
         buy.Item = Node<tk2dSprite>(b, "Item"); buy.ItemCountText = Node<tk2dTextMesh>(b, "Count");
-        buy.RubyCountText = Many<tk2dTextMesh>(2, Node(b, "Price").transform); buy.BuyTextMesh = Many<tk2dTextMesh>(1, Node(b, "Caption").transform);
+        buy.RubyCountText = Many<tk2dTextMesh>(2, Node("Price", b).transform); buy.BuyTextMesh = Many<tk2dTextMesh>(1, Node("Caption", b).transform);
         buy.BuyText = Node<tk2dSprite>(b, "BuyText"); buy.BuyConfirmText = Node<SysFontText>(b, "Confirm");
         return board;
     }
@@ -338,7 +338,7 @@ public class PurchaseTests : GameTest
     static GoldPinBoard Pins(DataSave data)
     {
         GoldPinInfo info = Make<GoldPinInfo>("GoldPinInfo");
-        info.GoldPinSprite = Many<tk2dSprite>(5, Node(info.transform, "GameObject").transform); info.GoldPinObject = Node(info.transform, "Icon");
+        info.GoldPinSprite = Many<tk2dSprite>(5, Node("GameObject", info.transform).transform); info.GoldPinObject = Node("Icon", info.transform);
         info.pf_GoldPin = Resources.Load("GoldPin") as GameObject;
         info.gameObject.SetActive(true);
         Engine.Frame(0.02f);
@@ -351,18 +351,7 @@ public class PurchaseTests : GameTest
 
     static int[] Items() => Enumerable.Range(0, 8).Select(i => PlayerPrefs.GetInt("ITEM" + i)).ToArray();
 
-    static GameObject Node(Transform t, string path)
-    {
-        foreach (string part in path.Split('/'))
-        {
-            Transform next = t.Find(part);
-            if (next == null) (next = new GameObject(part).transform).parent = t;
-            t = next;
-        }
-        return t.gameObject;
-    }
-
-    static T Node<T>(Transform root, string path) where T : Component => Node(root, path).GetComponent<T>() ?? Node(root, path).AddComponent<T>();
+    static T Node<T>(Transform root, string path) where T : Component => Node(path, root).GetComponent<T>() ?? Node(path, root).AddComponent<T>();
 
     static T[] Many<T>(int count, Transform parent) where T : Component => Enumerable.Range(0, count).Select(i => Node<T>(parent, typeof(T).Name + i)).ToArray();
 

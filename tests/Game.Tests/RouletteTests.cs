@@ -18,16 +18,11 @@ public class RouletteTests : GameTest
     // The star wheel: gem slots (0) pay star level + 1.
     static readonly int[,] StarLevel2Prizes = { { Ruby, 3 }, { Gold, 7000 }, { Ruby, 3 }, { Gold, 5000 }, { Ruby, 3 }, { Gold, 3000 }, { Ruby, 3 }, { Gold, 10000 } };
 
-    static GameObject Node(string path, Transform parent, bool active = true)
+    static GameObject Node(string path, Transform parent, bool active)
     {
-        foreach (string name in path.Split('/'))
-        {
-            Transform next = (parent != null ? parent.Find(name) : null) ?? new GameObject(name).transform;
-            next.parent = parent;
-            parent = next;
-        }
-        parent.gameObject.SetActive(active);
-        return parent.gameObject;
+        GameObject go = Node(path, parent);
+        go.SetActive(active);
+        return go;
     }
 
     static T Add<T>(string path, Transform parent) where T : Component => Node(path, parent).AddComponent<T>();

@@ -306,7 +306,6 @@ public class ServerTests : GameTest
         foreach (Component part in new Component[] { money, ruby, items }) part.gameObject.SetActive(true);
         Engine.Frame(0.1f);
         store.BackBoard.SetActive(false);
-        DataSave.inst.WaitingBoard.SetActive(false);
     }
 
     static ProfileScript Profile()

@@ -364,7 +364,7 @@ public class StageTests : GameTest, IDisposable
         for (int step = 1; step <= 11; step++)
         {
             Engine.Run(step == 5 ? 9f : 1.5f);
-            tuto.StartCoroutine("Next");
+            tuto.SendMessage("Next");
             if (step == 6) Assert.True(board.StageOpen.activeSelf && board.AlbumName == 5);
             if (step != 7) continue;
             Assert.Equal(11, data.RubyNum()); Engine.Run(0.5f);

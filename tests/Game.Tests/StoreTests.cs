@@ -22,17 +22,6 @@ public class StoreTests : GameTest, IDisposable
 
     // Scene building
 
-    static GameObject Node(string path, Transform parent = null)
-    {
-        foreach (string name in path.Split('/'))
-        {
-            Transform found = parent != null ? parent.Find(name) : null;
-            (found = found ?? new GameObject(name).transform).parent = parent;
-            parent = found;
-        }
-        return parent.gameObject;
-    }
-
     static void Nodes(Transform parent, params string[] paths) { foreach (string p in paths) Node(p, parent); }
     static T Add<T>(string path, Transform parent = null) where T : Component { return Node(path, parent).AddComponent<T>(); }
     static bool Shows(Transform root, string path) { return root.Find(path).gameObject.activeSelf; }
