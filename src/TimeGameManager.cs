@@ -17,10 +17,6 @@ public class TimeGameManager : MonoSingleton<TimeGameManager>
 	public GameObject StartBtn;
 	public tk2dTextMesh ScoreText;
 
-	/// <summary>
-	/// Points of the current run: the board's score since the start.
-	/// </summary>
-	public int Score;
 	public float PlayTime = 60f;
 
 	float fTimeLeft;
@@ -45,7 +41,7 @@ public class TimeGameManager : MonoSingleton<TimeGameManager>
 		StartTimer.StopTimer();
 		StartTimer.gameObject.SetActive(false);
 
-		Score = gm.score = 0;
+		gm.score = 0;
 		fTimeLeft = PlayTime;
 		b_Play = true;
 		gm.canMove = true;
@@ -55,8 +51,7 @@ public class TimeGameManager : MonoSingleton<TimeGameManager>
 	{
 		if(!b_Play) { return; }
 
-		Score = gm.score;
-		ScoreText.text = Score.ToString();
+		ScoreText.text = gm.score.ToString();
 		ScoreText.Commit();
 
 		fTimeLeft -= Time.deltaTime;
@@ -71,10 +66,10 @@ public class TimeGameManager : MonoSingleton<TimeGameManager>
 		b_Play = false;
 		gm.canMove = false;
 
-		if(Score > MonoSingleton<DataSave>.inst.highScore)
+		if(gm.score > MonoSingleton<DataSave>.inst.highScore)
 		{
-			MonoSingleton<DataSave>.inst.highScore = Score;
-			LormeroRanking.instance.SetScore(Score, 1);
+			MonoSingleton<DataSave>.inst.highScore = gm.score;
+			LormeroRanking.instance.SetScore(gm.score, 1);
 		}
 		if(MonoSingleton<DataSave>.inst.TimeGameTimer <= 0)
 		{

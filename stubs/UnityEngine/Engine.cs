@@ -39,8 +39,7 @@ namespace UnityEngine
                 if (!b.started && Running(b))
                 {
                     b.started = true;
-                    object r = Call(b, "Start", null, true);
-                    if (r is IEnumerator) StartCoroutine((MonoBehaviour)b, (IEnumerator)r, null);
+                    Call(b, "Start", null);
                 }
             foreach (Behaviour b in Behaviours()) if (b.started && Running(b)) Call(b, "Update", null);
             foreach (Coroutine c in coroutines.ToArray()) if (!c.done && c.frame != Time.frameCount && Ready(c)) Step(c);
@@ -99,24 +98,20 @@ namespace UnityEngine
         /// <summary>Calls a message; one that returns an IEnumerator runs as a coroutine, as SendMessage does.</summary>
         internal static bool Call(Component c, string name, object value)
         {
-            object r = Call(c, name, value, true);
-            if (r is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)r, name);
-            return r != (object)Missing.Value;
-        }
-
-        static object Call(Component c, string name, object value, bool unused)
-        {
             MethodInfo m = Find(c.GetType(), name, value);
-            if (m == null) return Missing.Value;
+            if (m == null) return false;
+            object r;
             try
             {
-                return m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
+                r = m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
             }
             catch (TargetInvocationException e)
             {
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
                 throw;
             }
+            if (r is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)r, name);
+            return true;
         }
 
         internal static void Wake(Component c)
@@ -194,7 +189,6 @@ namespace UnityEngine
                 if (w is IEnumerator) { c.stack.Push((IEnumerator)w); continue; }
                 c.waiting = w;
                 if (w is WaitForSeconds) c.until = Time.time + ((WaitForSeconds)w).seconds;
-                if (c.done) return;
                 return;
             }
             c.done = true;
