@@ -5,9 +5,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
-using System.Text;
 using System.Text.Json;
 using UnityEngine;
 
@@ -159,34 +157,9 @@ public class LormeroSocial : MonoBehaviour
     // JSON text of one record with string values, as the server sends it: key, value, key, value...
     internal static string Record(params string[] keysAndValues)
     {
-        StringBuilder text = new StringBuilder("{");
+        Dictionary<string, string> record = new Dictionary<string, string>();
         for (int i = 0; i < keysAndValues.Length; i += 2)
-        {
-            if (i > 0)
-                text.Append(',');
-            text.Append(Quote(keysAndValues[i])).Append(':').Append(Quote(keysAndValues[i + 1]));
-        }
-        return text.Append('}').ToString();
-    }
-
-    static string Quote(string s)
-    {
-        StringBuilder text = new StringBuilder("\"");
-        foreach (char c in s ?? string.Empty)
-        {
-            if (c == '"' || c == '\\')
-                text.Append('\\').Append(c);
-            else if (c == '\n')
-                text.Append("\\n");
-            else if (c == '\r')
-                text.Append("\\r");
-            else if (c == '\t')
-                text.Append("\\t");
-            else if (c < ' ')
-                text.Append("\\u").Append(((int)c).ToString("x4", CultureInfo.InvariantCulture));
-            else
-                text.Append(c);
-        }
-        return text.Append('"').ToString();
+            record[keysAndValues[i]] = keysAndValues[i + 1] ?? string.Empty;
+        return JsonSerializer.Serialize(record);
     }
 }
