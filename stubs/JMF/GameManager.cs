@@ -1,7 +1,9 @@
 // Stand-in for the match-3 board framework: the board manager. It fills the board for
-// LevelManager's current level, takes swaps of neighbouring pieces, clears lines of three or more
-// of one colour, lets pieces fall and refills from above, counts the moves, reports each goal
-// piece cleared to the level's GameManager1 and asks it after each move whether the level ended.
+// LevelManager's current level with its obstacles and treasures, takes swaps of neighbouring
+// pieces, clears lines of three or more of one colour, lets pieces fall and refills the empty
+// cells, counts the moves, reports each goal piece cleared to the level's GameManager1 and asks it after
+// each move whether the level ended. A board with no swap left is reshuffled, and a tap uses the
+// item selected in CurrentITEM.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -21,17 +23,24 @@ public class GameManager : MonoBehaviour
 	public AnimPlayer animScript = new AnimPlayer();
 
 	// Sprite ids of the piece colours 0 to 7 and of the goal codes 8 to 13 in the level's sprite
-	// collection, in the order the goal icons use. Code 9 is the box goal.
+	// collection, in the order the goal icons use. Codes 8 to 13 are ice, box, web, the two
+	// treasures and the spider eye; a treasure piece takes its goal code as its type.
 	public static readonly int[] SpriteNum = { 18, 6, 0, 12, 9, 15, 3, 21, 38, 40, 27, 42, 46, 60 };
-	const int BoxGoal = 9;
+	const int Treasure = 11, SpiderEye = 13;
 
 	int[] colours;
 	PanelDefinition basic;
+	// The blocks of layers 0 to 3 of LevelObject: box, chocolate, ice and web.
+	PanelDefinition[] blocks;
+	// Cells whose deco (layer 4) is still under the piece.
+	List<Board> decos = new List<Board>();
+	// The first piece the spider item picked.
+	Board picked;
 	WinningConditions wc;
 	GameManager1 game;
 	LevelManager lm;
 
-	// Only a level played through GameManager1 has goals, a move limit and boxes.
+	// Only a level played through GameManager1 has goals, a move limit, obstacles and treasures.
 	void Awake()
 	{
 		lm = MonoSingleton<LevelManager>.inst;
@@ -67,39 +76,67 @@ public class GameManager : MonoBehaviour
 		{
 			wc.allowedMoves = game.m_moveCheck.MoveCount = lm.MoveCountCheck();
 			game.MissionCount1 = (int[])lm.MissionMatchCount.Clone();
-			PlaceBoxes(lm.LevelObject());
+			PlaceObjects(lm.LevelObject());
 		}
 
 		foreach (Board b in board)
 			if (b.panel.pnd.isFillable(b.panel)) b.piece = new GamePiece(RandomColour());
 		for (HashSet<Board> lines = FindLines(); lines.Count > 0; lines = FindLines())
 			foreach (Board b in lines) b.piece.type = RandomColour();
+		if (game != null) PlaceTreasures();
 	}
 
-	// Boxes (layer 0 of LevelObject) are rocks. A box goal's count is shared among the boxes as
-	// durability, so 4 boxes for a goal of 12 take 3 hits each; without one each takes one hit.
-	void PlaceBoxes(int[,] objects)
+	// Boxes (layer 0 of LevelObject) are rocks; chocolate, ice and web (layers 1 to 3) are blocks
+	// that take splash hits in the same way. A goal's count (box 9, ice 8, web 10) is shared among
+	// its blocks as durability, so 4 boxes for a goal of 12 take 3 hits each; a block with no goal
+	// takes one hit. A deco (layer 4) lies under the piece of its cell.
+	void PlaceObjects(int[,] objects)
 	{
-		if (objects == null) return;
-		RockPanel rock = gameObject.AddComponent<RockPanel>();
-		List<BoardPanel> boxes = new List<BoardPanel>();
-		for (int i = 0; i < objects.GetLength(0); i++)
-			if (objects[i, 0] == 0) boxes.Add(board[objects[i, 1], objects[i, 2]].panel);
-		int slot = Array.IndexOf(lm.MissionMatchSprite, BoxGoal);
-		foreach (BoardPanel p in boxes)
+		blocks = new PanelDefinition[] { gameObject.AddComponent<RockPanel>(), gameObject.AddComponent<BlockPanel>(), gameObject.AddComponent<BlockPanel>(), gameObject.AddComponent<BlockPanel>() };
+		int[] goals = { 9, -1, 8, 10 };
+		List<Board>[] layers = { new List<Board>(), new List<Board>(), new List<Board>(), new List<Board>(), decos };
+		for (int i = 0; objects != null && i < objects.GetLength(0); i++)
+			layers[objects[i, 0]].Add(board[objects[i, 1], objects[i, 2]]);
+		for (int layer = 0; layer < 4; layer++)
 		{
-			p.pnd = rock;
-			p.durability = slot < 0 ? 1 : lm.MissionMatchCount[slot] / boxes.Count;
+			int slot = Array.IndexOf(lm.MissionMatchSprite, goals[layer]), n = layers[layer].Count;
+			for (int i = 0; i < n; i++)
+			{
+				layers[layer][i].panel.pnd = blocks[layer];
+				layers[layer][i].panel.durability = slot < 0 ? 1 : lm.MissionMatchCount[slot] / n + (i < lm.MissionMatchCount[slot] % n ? 1 : 0);
+			}
 		}
-		CountBoxes();
+		CountBlocks();
 	}
 
-	// The box hits left, as GameManager1 counts its box goal down.
-	void CountBoxes()
+	// Each treasure goal (codes 11 and 12) puts its number of treasure pieces in the top row, from
+	// the left; a treasure can't be matched and is collected when it falls to the bottom row.
+	void PlaceTreasures()
 	{
-		game.BoxPanelCount = 0;
+		int x = 0;
+		for (int k = 0; k < 2; k++)
+		{
+			int slot = Array.IndexOf(lm.MissionMatchSprite, Treasure + k);
+			wc.numOfTreasures[k] = slot < 0 ? 0 : lm.MissionMatchCount[slot];
+			for (int n = 0; n < wc.numOfTreasures[k]; x++)
+				if (board[x, boardHeight - 1].piece != null)
+				{
+					board[x, boardHeight - 1].piece.type = Treasure + k;
+					n++;
+				}
+		}
+	}
+
+	// The hits left on the box, ice and web blocks, as GameManager1 counts those goals down.
+	void CountBlocks()
+	{
+		game.BoxPanelCount = game.IcePanelCount = game.WebPanelCount = 0;
 		foreach (Board b in board)
-			if (b.panel.pnd != basic) game.BoxPanelCount += b.panel.durability;
+		{
+			if (b.panel.pnd == blocks[0]) game.BoxPanelCount += b.panel.durability;
+			if (b.panel.pnd == blocks[2]) game.IcePanelCount += b.panel.durability;
+			if (b.panel.pnd == blocks[3]) game.WebPanelCount += b.panel.durability;
+		}
 	}
 
 	int RandomColour() { return colours[UnityEngine.Random.Range(0, colours.Length)]; }
@@ -116,38 +153,164 @@ public class GameManager : MonoBehaviour
 	public bool SwitchPieces(int x1, int y1, int x2, int y2)
 	{
 		Board a = Cell(x1, y1), b = Cell(x2, y2);
-		if (!canMove || a == null || b == null || Math.Abs(x1 - x2) + Math.Abs(y1 - y2) != 1) return false;
-		if (a.piece == null || b.piece == null || !a.panel.pnd.isSwitchable(a.panel) || !b.panel.pnd.isSwitchable(b.panel)) return false;
+		if (!canMove || !Switchable(a) || !Switchable(b) || Math.Abs(x1 - x2) + Math.Abs(y1 - y2) != 1) return false;
 
 		Swap(a, b);
-		HashSet<Board> matched = FindLines();
-		if (matched.Count == 0)
+		if (FindLines().Count == 0)
 		{
 			Swap(a, b);
 			return false;
 		}
 		moves++;
-		for (; matched.Count > 0; matched = FindLines())
-		{
-			Clear(matched);
-			Drop();
-		}
+		Resolve();
 		if (game != null)
 		{
-			CountBoxes();
 			game.MoveCheck();
 			if (game.GameSuccess() || moves >= wc.allowedMoves) canMove = false;
 		}
 		return true;
 	}
 
-	// The spider item picks no piece on this board, so there is nothing to let go of.
-	public void SpiderCancel() { }
+	/// <summary>
+	/// A tap on a cell while an item is selected in CurrentITEM uses that item there, as its
+	/// ITEMINFO text says, and takes one of it. The pin (0) takes one piece or one hit off a block
+	/// (GameManager1's hammer), the cheese (1) a piece or a whole block (its mouse), the scissors a
+	/// row (3, its running mouse) or a column (4, its falling spider), the cross (5) and the
+	/// diagonals (6) five cells (its ghosts and hammers), and the dye pen (7) every piece of the
+	/// tapped colour. The spider (2) takes two picks and swaps their pieces. Cleared pieces count
+	/// toward the goals as in a match; the item costs no move.
+	/// </summary>
+	public void Tap(int x, int y)
+	{
+		CurrentITEM items = MonoSingleton<CurrentITEM>.inst_noneCreate;
+		Board at = Cell(x, y);
+		if (!canMove || at == null || items == null || !items.ItemSelect) return;
+		int item = items.ItemNumber;
+		List<Board> cells = new List<Board>();
+		if (item == 2 || item == 7)
+		{
+			if (!Wool(at)) return;
+			if (item == 7)
+				foreach (Board b in board)
+					if (Wool(b) && b.piece.type == at.piece.type) cells.Add(b);
+		}
+		else if (item == 3 || item == 4)
+			for (int i = 0; i < (item == 3 ? boardWidth : boardHeight); i++) cells.Add(item == 3 ? board[i, y] : board[x, i]);
+		else
+		{
+			cells.Add(at);
+			for (int d = -1; item >= 5 && d <= 1; d += 2)
+				cells.AddRange(item == 5 ? new Board[] { Cell(x + d, y), Cell(x, y + d) } : new Board[] { Cell(x + d, y + d), Cell(x + d, y - d) });
+			cells.RemoveAll(c => c == null);
+		}
+		if (item == 2 && picked == null)
+		{
+			picked = at;
+			if (game != null) Effect(item, cells, at);
+			return;
+		}
+		if (game != null) Effect(item, cells, at);
+		if (item == 2) Swap(picked, at);
+		picked = null;
+		foreach (Board c in cells)
+			if (Wool(c)) Take(c);
+			else do Hit(c); while (item == 1 && c.panel.pnd != basic);
+		items.m_CurrentItemCount[item]--;
+		items.EventOff();
+		Drop();
+		Resolve();
+		if (game != null && game.GameSuccess()) canMove = false;
+	}
+
+	// Plays GameManager1's effect for an item used on the cells, or on the tapped cell.
+	void Effect(int item, List<Board> cells, Board at)
+	{
+		Vector3 p = at.position;
+		Action<float, float>[] ghosts = { game.CheeseEvent, game.Cheese1Event, game.Cheese2Event, game.Cheese3Event, game.Cheese4Event };
+		Action<float, float>[] hammers = { game.ChristmasEvent, game.Christmas1Event, game.Christmas2Event, game.Christmas3Event, game.Christmas4Event };
+		if (item == 1) game.OriCheeseEvent(p.x, p.y);
+		else if (item == 3) game.mouseOn(p.y);
+		else if (item == 4) game.SpiderOn(p.x, board[at.arrayRef[0], 0].position.y);
+		else if (item == 2 && picked == null)
+		{
+			game.Spider1Pos = new Vector2(at.arrayRef[0], at.arrayRef[1]);
+			game.SpiderEvent(p);
+		}
+		else if (item == 2)
+		{
+			game.Spider2Pos = new Vector2(at.arrayRef[0], at.arrayRef[1]);
+			game.Spider2Event(p);
+			game.SpiderEvent3();
+			game.Spider2Event3();
+		}
+		else if (item != 7)
+			for (int i = 0; i < cells.Count; i++) (item == 5 ? ghosts : hammers)[i](cells[i].position.x, cells[i].position.y);
+	}
+
+	// Lets go of the spider item's first pick.
+	public void SpiderCancel()
+	{
+		picked = null;
+	}
 
 	// Takes swaps again after the level was given more moves.
 	public void relayGame()
 	{
 		canMove = moves < wc.allowedMoves;
+	}
+
+	// A board where no swap makes a line shows GameManager1's NoMatchItem for two seconds and has
+	// its pieces reshuffled until one does and none stands in a line.
+	void Update()
+	{
+		if (!canMove || HasSwap()) return;
+		if (game != null)
+		{
+			game.NoMatchItem.SetActive(true);
+			Invoke("HideNoMatch", 2f);
+		}
+		List<GamePiece> wool = new List<GamePiece>();
+		foreach (Board b in board)
+			if (Wool(b) && Switchable(b)) wool.Add(b.piece);
+		do
+			for (int i = wool.Count - 1; i > 0; i--)
+			{
+				int j = UnityEngine.Random.Range(0, i + 1), type = wool[i].type;
+				wool[i].type = wool[j].type;
+				wool[j].type = type;
+			}
+		while (FindLines().Count > 0 || !HasSwap());
+	}
+
+	void HideNoMatch()
+	{
+		game.NoMatchItem.SetActive(false);
+	}
+
+	// Whether some swap of two neighbouring pieces makes a line.
+	bool HasSwap()
+	{
+		foreach (Board a in board)
+			foreach (Board b in new Board[] { Cell(a.arrayRef[0] + 1, a.arrayRef[1]), Cell(a.arrayRef[0], a.arrayRef[1] + 1) })
+				if (Switchable(a) && Switchable(b))
+				{
+					Swap(a, b);
+					bool line = FindLines().Count > 0;
+					Swap(a, b);
+					if (line) return true;
+				}
+		return false;
+	}
+
+	bool Switchable(Board b)
+	{
+		return b != null && b.piece != null && b.panel.pnd.isSwitchable(b.panel);
+	}
+
+	// A piece of wool, as opposed to a treasure.
+	bool Wool(Board b)
+	{
+		return b.piece != null && b.piece.type < Treasure;
 	}
 
 	void Swap(Board a, Board b)
@@ -159,7 +322,7 @@ public class GameManager : MonoBehaviour
 
 	bool Alike(Board a, Board b)
 	{
-		return a != null && b != null && a.piece != null && b.piece != null && a.piece.type == b.piece.type
+		return a != null && b != null && a.piece != null && b.piece != null && a.piece.type == b.piece.type && Wool(a)
 			&& a.panel.pnd.isMatchable(a.panel) && b.panel.pnd.isMatchable(b.panel);
 	}
 
@@ -177,25 +340,53 @@ public class GameManager : MonoBehaviour
 		return found;
 	}
 
-	// Clears the matched pieces, reporting goal pieces, and gives every other panel beside them
-	// one splash hit through its PanelDefinition. A box with no durability left opens.
+	// Plays out the lines on the board with their falls and refills, then counts the blocks left.
+	void Resolve()
+	{
+		for (HashSet<Board> matched = FindLines(); matched.Count > 0; matched = FindLines())
+		{
+			Clear(matched);
+			Drop();
+		}
+		if (game != null) CountBlocks();
+	}
+
+	// Clears the matched pieces and gives every other panel beside them one splash hit.
 	void Clear(HashSet<Board> matched)
 	{
 		HashSet<Board> beside = new HashSet<Board>();
 		foreach (Board b in matched)
 		{
-			Report(b);
-			b.piece = null;
-			score++;
+			Take(b);
 			int x = b.arrayRef[0], y = b.arrayRef[1];
 			beside.UnionWith(new Board[] { Cell(x - 1, y), Cell(x + 1, y), Cell(x, y - 1), Cell(x, y + 1) });
 		}
 		beside.ExceptWith(matched);
 		beside.Remove(null);
-		foreach (Board n in beside)
-			if (n.panel.pnd.splashDamage(n.panel) && n.panel.durability <= 0) n.panel.pnd = basic;
+		foreach (Board n in beside) Hit(n);
 	}
 
+	// One hit through the panel's PanelDefinition; a block with no durability left opens.
+	void Hit(Board n)
+	{
+		if (n.panel.pnd.splashDamage(n.panel) && n.panel.durability <= 0) n.panel.pnd = basic;
+	}
+
+	// Clears the piece of a cell, reporting it and the deco under it: a spider eye that a goal
+	// (code 13) still needs counts for it.
+	void Take(Board b)
+	{
+		Report(b);
+		b.piece = null;
+		score++;
+		if (!decos.Remove(b)) return;
+		int slot = Array.IndexOf(lm.MissionMatchSprite, SpiderEye);
+		if (slot >= 0 && game.DesCount1[slot] < game.MissionCount1[slot])
+		{
+			game.DesCount1[slot]++;
+			game.DesEventCount(SpriteNum[SpiderEye], slot, b.position);
+		}
+	}
 	// A cleared piece of a colour that a goal still needs counts for that goal. On the runway it goes
 	// to the first walking model that takes its colour (by its index among the active colours).
 	void Report(Board b)
@@ -218,7 +409,7 @@ public class GameManager : MonoBehaviour
 	}
 
 	// Pieces fall into the empty cells below them until a panel stops them, and new pieces come
-	// in at the top of each column down to the first cell that cannot take one.
+	// into every cell left empty.
 	void Drop()
 	{
 		for (int x = 0; x < boardWidth; x++)
@@ -234,8 +425,18 @@ public class GameManager : MonoBehaviour
 						break;
 					}
 			}
-			for (int y = boardHeight - 1; y >= 0 && board[x, y].piece == null && board[x, y].panel.pnd.isFillable(board[x, y].panel); y--)
-				board[x, y].piece = new GamePiece(RandomColour());
 		}
+		foreach (Board b in board)
+			if (b.piece == null && b.panel.pnd.isFillable(b.panel)) b.piece = new GamePiece(RandomColour());
+		// A treasure that fell to the bottom row is collected, and the board falls again.
+		bool collected = false;
+		for (int x = 0; x < boardWidth; x++)
+			if (board[x, 0].piece != null && !Wool(board[x, 0]))
+			{
+				wc.treasuresCollected[board[x, 0].piece.type - Treasure]++;
+				board[x, 0].piece = null;
+				collected = true;
+			}
+		if (collected) Drop();
 	}
 }
