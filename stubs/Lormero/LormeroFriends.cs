@@ -1,6 +1,7 @@
 // Stand-in for the sign-in and game-server SDK's friend service (LormeroFriends): the other users
-// are only those a test adds with AddUser; the friend list is kept here. Lists read as null
-// while a request is out; every request is answered two engine frames later.
+// are only those a test adds with AddUser; they and the friend list are kept in the server's
+// storage file. Lists read as null while a request is out; every request is answered two engine
+// frames later.
 using System;
 using System.Collections.Generic;
 
@@ -14,8 +15,15 @@ public class LormeroFriends : LormeroService<LormeroFriends>
         public int Score;
     }
 
-    readonly List<User> users = new List<User>();
-    readonly List<User> friends = new List<User>();
+    // What the server keeps: the users, and the friends by account in the order added.
+    internal class Kept
+    {
+        public List<User> Users = new List<User>();
+        public List<string> Friends = new List<string>();
+    }
+
+    readonly Kept kept = LormeroSocial.Stored<Kept>("LormeroFriends");
+    List<User> users { get { return kept.Users; } }
     LormeroFriendStruct myList;
     LormeroFriendStruct suggestList;
     LormeroProcess friendProcess;
@@ -24,6 +32,7 @@ public class LormeroFriends : LormeroService<LormeroFriends>
     public void AddUser(string account, string name, int face, int score)
     {
         users.Add(new User { Account = account, Name = name, Face = face, Score = score });
+        Save();
     }
 
     internal User FindUser(string name) { return users.Find(u => u.Name == name); }
@@ -31,7 +40,7 @@ public class LormeroFriends : LormeroService<LormeroFriends>
     public void TryToGetMyFriendList(int page)
     {
         myList = null;
-        StartCoroutine(LormeroSocial.AfterFrames(() => myList = ToStruct(friends)));
+        StartCoroutine(LormeroSocial.AfterFrames(() => myList = ToStruct(kept.Friends.ConvertAll(a => users.Find(u => u.Account == a)))));
     }
 
     public LormeroFriendStruct GetMyFriendList() { return myList; }
@@ -42,7 +51,7 @@ public class LormeroFriends : LormeroService<LormeroFriends>
         suggestList = null;
         StartCoroutine(LormeroSocial.AfterFrames(() =>
         {
-            List<User> found = users.FindAll(u => !friends.Contains(u));
+            List<User> found = users.FindAll(u => !kept.Friends.Contains(u.Account));
             suggestList = ToStruct(found.GetRange(0, Math.Min(count, found.Count)));
         }));
     }
@@ -64,16 +73,22 @@ public class LormeroFriends : LormeroService<LormeroFriends>
     // Refused for an account that is not a friend.
     public void RemoveMyFriendList(string account, int type)
     {
-        Answer(() => friends.RemoveAll(u => u.Account == account) > 0);
+        Answer(() => kept.Friends.Remove(account) && Save());
     }
 
     public LormeroProcess GetFriendProcess() { return friendProcess; }
 
     bool AddFriend(User user)
     {
-        if (user == null || friends.Contains(user))
+        if (user == null || kept.Friends.Contains(user.Account))
             return false;
-        friends.Add(user);
+        kept.Friends.Add(user.Account);
+        return Save();
+    }
+
+    bool Save()
+    {
+        LormeroSocial.Store("LormeroFriends", kept);
         return true;
     }
 

@@ -1,21 +1,33 @@
 // Stand-in for the sign-in and game-server SDK's notice service (LormeroNotice): the news and the
-// mail are only what a test adds with AddNotice and AddMessage, listed in the order added.
+// mail are only what a test adds with AddNotice and AddMessage, listed in the order added and kept
+// in the server's storage file.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 
 public class LormeroNotice : LormeroService<LormeroNotice>
 {
-    readonly List<string> news = new List<string>();
-    readonly List<string> messages = new List<string>();
+    class Kept
+    {
+        public List<string> News = new List<string>();
+        public List<string> Messages = new List<string>();
+    }
 
-    public void AddNotice(string title, string desc, DateTime date) { news.Add(Record(news.Count, title, desc, date)); }
+    readonly Kept kept = LormeroSocial.Stored<Kept>("LormeroNotice");
 
-    public void AddMessage(string title, string desc, DateTime date) { messages.Add(Record(messages.Count, title, desc, date)); }
+    public void AddNotice(string title, string desc, DateTime date) { Add(kept.News, title, desc, date); }
 
-    public LormeroNoticeStruct GetNewsList() { return ToStruct(news); }
+    public void AddMessage(string title, string desc, DateTime date) { Add(kept.Messages, title, desc, date); }
 
-    public LormeroNoticeStruct GetMessageList() { return ToStruct(messages); }
+    public LormeroNoticeStruct GetNewsList() { return ToStruct(kept.News); }
+
+    public LormeroNoticeStruct GetMessageList() { return ToStruct(kept.Messages); }
+
+    void Add(List<string> list, string title, string desc, DateTime date)
+    {
+        list.Add(Record(list.Count, title, desc, date));
+        LormeroSocial.Store("LormeroNotice", kept);
+    }
 
     static string Record(int key, string title, string desc, DateTime date)
     {

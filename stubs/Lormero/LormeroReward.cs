@@ -1,22 +1,28 @@
 // Stand-in for the sign-in and game-server SDK's reward-code service (LormeroReward): the codes
 // are only those a test adds with AddRewardCode, each usable once; the player's own request code
-// is the signed-in account id. Answers come two engine frames later.
+// is the signed-in account id. The codes, the used ones and the uses of the request code are kept
+// in the server's storage file. Answers come two engine frames later.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class LormeroReward : LormeroService<LormeroReward>
 {
-    readonly Dictionary<string, LormeroRewardENUM> codes = new Dictionary<string, LormeroRewardENUM>();
-    readonly List<string> used = new List<string>();
+    class Kept
+    {
+        public Dictionary<string, LormeroRewardENUM> Codes = new Dictionary<string, LormeroRewardENUM>();
+        public List<string> Used = new List<string>();
+        public int RequestCodeUses;
+    }
+
+    readonly Kept kept = LormeroSocial.Stored<Kept>("LormeroReward");
     LormeroProcess requestCodeProcess;
     string requestCode = string.Empty;
-    int requestCodeUses;
 
     // A code the server would accept once, with the reward it grants.
-    public void AddRewardCode(string code, LormeroRewardENUM result) { codes[code] = result; }
+    public void AddRewardCode(string code, LormeroRewardENUM result) { kept.Codes[code] = result; Save(); }
 
     // Another player has entered this player's request code.
-    public void UseMyRequestCode() { requestCodeUses++; }
+    public void UseMyRequestCode() { kept.RequestCodeUses++; Save(); }
 
     // Answers target.SendMessage(callbackMethod, result); an unknown, empty or already used code
     // answers _FailedUse.
@@ -25,10 +31,11 @@ public class LormeroReward : LormeroService<LormeroReward>
         StartCoroutine(LormeroSocial.AfterFrames(() =>
         {
             LormeroRewardENUM result = LormeroRewardENUM._FailedUse;
-            if (code != null && codes.ContainsKey(code) && !used.Contains(code))
+            if (code != null && kept.Codes.ContainsKey(code) && !kept.Used.Contains(code))
             {
-                used.Add(code);
-                result = codes[code];
+                kept.Used.Add(code);
+                Save();
+                result = kept.Codes[code];
             }
             if (target != null)
                 target.SendMessage(callbackMethod, result);
@@ -52,5 +59,7 @@ public class LormeroReward : LormeroService<LormeroReward>
     public string GetMyRequestCode() { return requestCode; }
 
     // How many players have entered this player's request code.
-    public int GetCountUseMyRequestCode() { return requestCodeUses; }
+    public int GetCountUseMyRequestCode() { return kept.RequestCodeUses; }
+
+    void Save() { LormeroSocial.Store("LormeroReward", kept); }
 }

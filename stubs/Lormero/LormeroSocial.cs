@@ -1,12 +1,14 @@
 // Stand-in for the sign-in and game-server SDK's main object (LormeroSocial): a local account that
 // any sign-in is accepted as, key/value storage kept across a restart in a file of its own under
-// the persistent data folder, and the server clock taken from this machine. Each request goes
-// _Processing and is answered two engine frames later.
+// the persistent data folder, and the server clock taken from this machine. The other services
+// keep their records in the same file (Stored, Store). Each request goes _Processing and is
+// answered two engine frames later; while the device is offline, time and sign-in answer _Failed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using UnityEngine;
 
 public class LormeroSocial : MonoBehaviour
@@ -35,7 +37,7 @@ public class LormeroSocial : MonoBehaviour
     {
         instance = this;
         DontDestroyOnLoad(gameObject);
-        saved = File.Exists(FilePath) ? JsonSerializer.Deserialize<Saved>(File.ReadAllText(FilePath)) : new Saved();
+        saved = Stored<Saved>(null);
     }
 
     void OnDestroy()
@@ -66,6 +68,8 @@ public class LormeroSocial : MonoBehaviour
         serverTimeProcess = LormeroProcess._Processing;
         StartCoroutine(AfterFrames(() =>
         {
+            if (Offline(ref serverTimeProcess))
+                return;
             serverTime = DateTime.Now;
             serverTimeProcess = LormeroProcess._Success;
         }));
@@ -82,6 +86,8 @@ public class LormeroSocial : MonoBehaviour
         loginProcess = LormeroProcess._Processing;
         StartCoroutine(AfterFrames(() =>
         {
+            if (Offline(ref loginProcess))
+                return;
             if (saved.Account == string.Empty)
             {
                 saved.Account = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
@@ -140,10 +146,41 @@ public class LormeroSocial : MonoBehaviour
 
     public LormeroProcess GetSetNameProcess() { return setNameProcess; }
 
-    void Write()
+    void Write() { Store(null, saved); }
+
+    // A server that can't be reached: the request fails while the device is offline.
+    static bool Offline(ref LormeroProcess process)
     {
+        if (Application.internetReachability != NetworkReachability.NotReachable)
+            return false;
+        process = LormeroProcess._Failed;
+        return true;
+    }
+
+    static readonly JsonSerializerOptions Fields = new JsonSerializerOptions { IncludeFields = true };
+
+    static JsonObject ReadFile() { return File.Exists(FilePath) ? JsonNode.Parse(File.ReadAllText(FilePath)).AsObject() : new JsonObject(); }
+
+    // The record a service keeps in the storage file under its name, or a new one; this object's
+    // own record (name null) is the file's top level.
+    internal static T Stored<T>(string name) where T : new()
+    {
+        JsonNode node = name == null ? ReadFile() : ReadFile()[name];
+        return node == null ? new T() : node.Deserialize<T>(Fields);
+    }
+
+    // Writes a service's record into the storage file, leaving the others' as they are.
+    internal static void Store(string name, object record)
+    {
+        JsonObject file = ReadFile();
+        JsonObject node = JsonSerializer.SerializeToNode(record, Fields).AsObject();
+        if (name != null)
+            file[name] = node;
+        else
+            foreach (KeyValuePair<string, JsonNode> field in node)
+                file[field.Key] = field.Value?.DeepClone();
         Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
-        File.WriteAllText(FilePath, JsonSerializer.Serialize(saved));
+        File.WriteAllText(FilePath, file.ToJsonString());
     }
 
     // Runs the answer two frames after the request.

@@ -76,11 +76,14 @@ public class MiniGameTests : GameTest
         return store;
     }
 
-    /// <summary>The server answers the time request with a failure.</summary>
+    /// <summary>The device is offline, so the server can't be reached: the time request and the sign-in the splash sends fail.</summary>
     static void ServerTimeFails()
     {
-        typeof(LormeroSocial).GetField("serverTimeProcess", BindingFlags.Instance | BindingFlags.NonPublic)
-            .SetValue(LormeroSocial.instance, LormeroProcess._Failed);
+        Application.internetReachability = NetworkReachability.NotReachable;
+        LormeroSocial.instance.GetServerTime();
+        LormeroSocial.instance.TryToLogin("nothing", "nothing", 0);
+        Assert.True(RunUntil(() => LormeroSocial.instance.GetServerTimeProcess() == LormeroProcess._Failed
+            && LormeroSocial.instance.GetLoginProcess() == LormeroProcess._Failed));
     }
 
     /// <summary>A lobby button with OnState (its start button inside) and OffState with the timer text.</summary>
@@ -333,7 +336,6 @@ public class MiniGameTests : GameTest
         Start();
         PlayerPrefs.SetInt("RanBoard", 1);
         DataSave.inst.BlackBoard = Node("BlackBoard", DataSave.inst.transform);
-        DataSave.inst.m_Ranking = 0;
         BuildStore();
         TimeGameManager game = null;
         Option option = null;
@@ -386,6 +388,14 @@ public class MiniGameTests : GameTest
             get.SendMessageOnClickMethodName = "BonusGetBtn";
             bonus.BtnBonus = get.gameObject;
             Resources.prefabs["RankingBonus"] = bonus;
+            RankingObject row = Add<RankingObject>("RankingObject", prefabs.transform);
+            Add<tk2dSprite>("HEAD", row.transform);
+            Add<SysFontText>("NAME/SysFont", row.transform);
+            foreach (string text in new[] { "RANKING", "LEVEL", "SCORE" }) Add<tk2dTextMesh>(text, row.transform);
+            Resources.prefabs["RankingObject"] = row.gameObject;
+            WRANKBoardManager world = Add<WRANKBoardManager>("WRANKBoard");
+            Add<tk2dUIScrollableArea>("MainObject/ScrollArea", world.transform);
+            Node("MainObject/ScrollArea/Contents", world.transform);
             lobby = LobbyButton<RankGame>("RankGame");
             lobby.Timer = lobby.transform.Find("OffState").gameObject.AddComponent<tk2dTextMesh>();
             lobby.gameObject.SetActive(true);
@@ -409,10 +419,22 @@ public class MiniGameTests : GameTest
         Assert.False(game.gm.canMove);
         Assert.InRange(DataSave.inst.TimeGameTimer, 10790, 10800);
 
-        // The lobby waits out the three hours, then offers the bonus: the score as gold and 20
-        // rubies for first place, paid once however often the button is tapped.
+        // Back in the lobby, the world board shows the timed game's board with one user above the
+        // player and one below, and so the player's place.
         option.Btn_Back();
         Assert.True(RunUntil(() => Application.loadedLevelName == "Store"));
+        LormeroRanking.instance.AddScore("U1", "Amy", 3, best + 100, 1);
+        LormeroRanking.instance.AddScore("U2", "Bo", 0, best - 1, 1);
+        menu().SendMessage("WorldRankButtonClicked");
+        Transform rows = GameObject.Find("WRANKBoard").transform.Find("MainObject/ScrollArea/Contents");
+        Assert.True(RunUntil(() => rows.childCount == 3 && !DataSave.inst.WaitingBoard.activeSelf));
+        string[] board = new string[3];
+        for (int i = 0; i < 3; i++)
+            board[i] = rows.GetChild(i).Find("RANKING").GetComponent<tk2dTextMesh>().text + " " + rows.GetChild(i).Find("NAME/SysFont").GetComponent<SysFontText>().Text + " " + rows.GetChild(i).Find("SCORE").GetComponent<tk2dTextMesh>().text;
+        Assert.Equal(new[] { "1 Amy " + (best + 100), "2  " + best, "3 Bo " + (best - 1) }, board);
+
+        // The lobby waits out the three hours, then offers the bonus: the score as gold and 10
+        // rubies for second place, paid once however often the button is tapped.
         Engine.Run(600f, 1f);
         Assert.True(lobby.transform.Find("OffState").gameObject.activeSelf);
         Assert.Null(GameObject.Find("RankingBonus(Clone)"));
@@ -423,7 +445,7 @@ public class MiniGameTests : GameTest
         shown.BtnBonus.GetComponent<tk2dUIItem>().SimulateClick();
         shown.BtnBonus.GetComponent<tk2dUIItem>().SimulateClick();
         Assert.Equal(gold + best, DataSave.inst.MoneyNum());
-        Assert.Equal(rubies + 20, DataSave.inst.RubyNum());
+        Assert.Equal(rubies + 10, DataSave.inst.RubyNum());
         Assert.Equal(0, DataSave.inst.highScore);
 
         // While the server time failed, the ranking menu offers no way into the timed game.

@@ -13,38 +13,42 @@ public class ServerTests : GameTest
         Store();
         LormeroReward.instance.AddRewardCode("GIFT2", LormeroRewardENUM._Type2);
         LormeroReward.instance.AddRewardCode("OTHER", LormeroRewardENUM._OtherCoupon);
-        CouponScript coupon = Make<CouponScript>("Coupon");
-        foreach (string mode in new[] { "InputMode", "SuccessMode", "FailMode" })
-        {
-            Add<tk2dUIItem>(coupon.transform, mode + "/OkButton");
-            Add<SysFontText>(coupon.transform, mode + "/Message/Text");
-        }
-        Add<tk2dUIItem>(coupon.transform, "InputMode/CancelButton");
-        At(coupon.transform, "InputMode").AddComponent<BoxCollider>();
-        coupon.gameObject.SetActive(true);
+        CouponScript coupon = Coupon();
 
         // An empty or unknown code, an unhandled result and a used code are all refused.
         string[] codes = { "", "OTHER", "GIFT2", "GIFT2" };
         for (int i = 0; i < codes.Length; i++)
-        {
-            coupon.Open();
-            Engine.Run(0.4f);
-            Type(coupon, "sInput_", codes[i]);
-            At(coupon.transform, "InputMode/OkButton").GetComponent<tk2dUIItem>().SimulateClick();
-            Assert.True(DataSave.inst.WaitingBoard.activeSelf);
-            Engine.Run(0.2f);
-            Assert.False(DataSave.inst.WaitingBoard.activeSelf);
-            bool granted = At(coupon.transform, "SuccessMode").activeSelf;
-            Assert.Equal(i == 2, granted);
-            Assert.NotEqual(granted, At(coupon.transform, "FailMode").activeSelf);
-            At(coupon.transform, (granted ? "SuccessMode" : "FailMode") + "/OkButton").GetComponent<tk2dUIItem>().SimulateClick();
-            Engine.Run(0.4f);
-        }
+            Assert.Equal(i == 2, Redeem(coupon, codes[i]));
         Assert.Equal("不启用券", At(coupon.transform, "FailMode/Message/Text").GetComponent<SysFontText>().Text);
         Assert.Equal(100000, DataSave.inst.MoneyNum());
         Assert.Equal(300, DataSave.inst.RubyNum());
         Assert.Equal(new[] { 2, 5, 5, 5, 5, 2, 2, 4 }, CurrentITEM.inst.m_CurrentItemCount);
         Assert.False(StoreManager.inst.BackBoard.activeSelf);
+    }
+
+    [Fact]
+    public void TheServerKeepsUsedCouponsFriendsNewsAndScoresAcrossARestart()
+    {
+        Store();
+        LormeroReward.instance.AddRewardCode("GIFT2", LormeroRewardENUM._Type2);
+        LormeroReward.instance.AddRewardCode("GIFT3", LormeroRewardENUM._Type3);
+        Assert.True(Redeem(Coupon(), "GIFT2"));
+        LormeroFriends.instance.AddUser("U1", "Amy", 3, 500);
+        LormeroFriends.instance.AddMyFriendList("U1", 0);
+        Assert.True(RunUntil(() => LormeroFriends.instance.GetFriendProcess() == LormeroProcess._Success));
+        LormeroNotice.instance.AddNotice("Update", "New stages", new DateTime(2015, 3, 1));
+        LormeroRanking.instance.SetScore(700, 1);
+
+        Engine.Reset();
+        Store();
+        CouponScript coupon = Coupon();
+        Assert.False(Redeem(coupon, "GIFT2"));
+        Assert.True(Redeem(coupon, "GIFT3"));
+        LormeroFriends.instance.TryToGetMyFriendList(0);
+        Assert.True(RunUntil(() => LormeroFriends.instance.GetMyFriendList() != null));
+        Assert.Single(LormeroFriends.instance.GetMyFriendList().FriendLists);
+        Assert.Single(LormeroNotice.instance.GetNewsList().NoticeLists);
+        Assert.Equal(700, LormeroRanking.instance.GetScore(1));
     }
 
     [Fact]
@@ -306,6 +310,37 @@ public class ServerTests : GameTest
         foreach (Component part in new Component[] { money, ruby, items }) part.gameObject.SetActive(true);
         Engine.Frame(0.1f);
         store.BackBoard.SetActive(false);
+    }
+
+    static CouponScript Coupon()
+    {
+        CouponScript coupon = Make<CouponScript>("Coupon");
+        foreach (string mode in new[] { "InputMode", "SuccessMode", "FailMode" })
+        {
+            Add<tk2dUIItem>(coupon.transform, mode + "/OkButton");
+            Add<SysFontText>(coupon.transform, mode + "/Message/Text");
+        }
+        Add<tk2dUIItem>(coupon.transform, "InputMode/CancelButton");
+        At(coupon.transform, "InputMode").AddComponent<BoxCollider>();
+        coupon.gameObject.SetActive(true);
+        return coupon;
+    }
+
+    /// <summary>Enters the code on the coupon board and closes the answer; true if it was granted.</summary>
+    static bool Redeem(CouponScript coupon, string code)
+    {
+        coupon.Open();
+        Engine.Run(0.4f);
+        Type(coupon, "sInput_", code);
+        At(coupon.transform, "InputMode/OkButton").GetComponent<tk2dUIItem>().SimulateClick();
+        Assert.True(DataSave.inst.WaitingBoard.activeSelf);
+        Engine.Run(0.2f);
+        Assert.False(DataSave.inst.WaitingBoard.activeSelf);
+        bool granted = At(coupon.transform, "SuccessMode").activeSelf;
+        Assert.NotEqual(granted, At(coupon.transform, "FailMode").activeSelf);
+        At(coupon.transform, (granted ? "SuccessMode" : "FailMode") + "/OkButton").GetComponent<tk2dUIItem>().SimulateClick();
+        Engine.Run(0.4f);
+        return granted;
     }
 
     static ProfileScript Profile()
