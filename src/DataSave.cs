@@ -217,6 +217,12 @@ public class DataSave : MonoSingleton<DataSave>
         ClearLevel = iLevel;
         PlayerPrefs.SetInt("ClearLevel", ClearLevel);
         LormeroSocial.instance.SetValue("ClearLevel", ClearLevel.ToString(), LocalOrOnline._Both);
+
+        // The StageManager lists hold 68 stages each: the list this clear falls in opens the stage
+        // after it, and Awake reads ClearLevel back from these counts.
+        string sStageList = "StageManager" + ((ClearLevel - 1) / 68 + 1);
+        PlayerPrefs.SetInt(sStageList, (ClearLevel - 1) % 68 + 1);
+        LormeroSocial.instance.SetValue(sStageList, ((ClearLevel - 1) % 68 + 1).ToString(), LocalOrOnline._Both);
     }
 
     public Dictionary<int, int> cStageStateMap_ = new Dictionary<int, int>();
@@ -903,9 +909,9 @@ public class DataSave : MonoSingleton<DataSave>
 
                     if (Application.loadedLevelName == "LevelRoulette")
                     {
-                        if (MonoSingleton<LevelRoulette>.inst.SpinPlus.activeSelf == true)
+                        if (MonoSingleton<BounsRouletteManager>.inst.SpinPlus.activeSelf == true)
                         {
-                            MonoSingleton<LevelRoulette>.inst.BtnX();
+                            MonoSingleton<BounsRouletteManager>.inst.BtnX();
                         }
                         else
                         {

@@ -68,6 +68,38 @@ public class SpeedScript2 : MonoBehaviour
 
 }
 
+/// <summary>
+/// The rules board of the card, box and timed games (TutoBoardMem, TutoBoardSpeed, TutoBoardRank),
+/// as SpeedScript2 is the pool game's. Each prefab sets Key, the PlayerPrefs flag the Store reads
+/// before showing the board, and Game, the StoreManager method that starts its game.
+/// </summary>
+public class TutoBoardScript : MonoBehaviour
+{
+    public GameObject Check;
+    public string Key;
+    public string Game;
+
+    void DisBoard ()
+    {
+        MonoSingleton<StoreManager>.inst.BtnaudioPlay();
+        Check.SetActive (!Check.activeSelf);
+        PlayerPrefs.SetInt (Key, Check.activeSelf ? 1 : 0);
+    }
+
+    void BoardExit ()
+    {
+        MonoSingleton<StoreManager>.inst.BtnaudioPlay();
+        Destroy(gameObject);
+    }
+
+    void Play ()
+    {
+        MonoSingleton<StoreManager>.inst.BtnaudioPlay();
+        MonoSingleton<StoreManager>.inst.SendMessage (Game);
+        Destroy(gameObject);
+    }
+}
+
 
 
 public class noadScript : MonoBehaviour 

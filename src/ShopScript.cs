@@ -961,7 +961,7 @@ public class ShopScript : MonoBehaviour
 				if (cCurrentSetItemInfo_.iItem_[i] > 0)
 					CurrentITEM.inst.AddItem(i, cCurrentSetItemInfo_.iItem_[i]);
 			
-			MonoSingleton<ItemBoardManager>.inst.ChangeCount();
+			if (MonoSingleton<ItemBoardManager>.inst_noneCreate != null) MonoSingleton<ItemBoardManager>.inst_noneCreate.ChangeCount();
 			CurrentITEM.inst.ChangeCount();
 			Close();
 		}

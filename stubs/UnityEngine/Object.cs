@@ -222,9 +222,11 @@ namespace UnityEngine
         }
         public Vector3 localEulerAngles
         {
-            get { return eulerLocal; }
+            get { return new Vector3(Wrap(eulerLocal.x), Wrap(eulerLocal.y), Wrap(eulerLocal.z)); }
             set { eulerLocal = value; rotLocal = Quaternion.Euler(value); }
         }
+        // Angles read back between 0 and 360, as the engine's do: -2000 reads 160.
+        static float Wrap(float angle) { return (angle % 360f + 360f) % 360f; }
         public Quaternion rotation
         {
             get { return parentTransform == null ? rotLocal : parentTransform.rotation * rotLocal; }
@@ -232,7 +234,7 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles
         {
-            get { return parentTransform == null ? eulerLocal : rotation.eulerAngles; }
+            get { return parentTransform == null ? localEulerAngles : rotation.eulerAngles; }
             set { rotation = Quaternion.Euler(value); if (parentTransform == null) eulerLocal = value; }
         }
         public Vector3 lossyScale

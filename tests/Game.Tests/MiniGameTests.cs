@@ -76,6 +76,27 @@ public class MiniGameTests : GameTest
         return store;
     }
 
+    /// <summary>A game's rules board as its prefab holds it: the tick box, its flag and the game Play starts.</summary>
+    static void RulesBoard(string prefab, string key, string game)
+    {
+        GameObject prefabs = Node("Prefabs");
+        prefabs.SetActive(false);
+        TutoBoardScript board = Add<TutoBoardScript>(prefab, prefabs.transform);
+        board.Check = Node("Check", board.transform);
+        board.Check.SetActive(false);
+        board.Key = key; board.Game = game;
+        Resources.prefabs[prefab] = board;
+    }
+
+    /// <summary>On a first visit the rules board shows, and the player ticks its box and presses Play; later it is not shown.</summary>
+    static void TickAndPlay(string prefab, bool firstVisit = true)
+    {
+        Engine.Frame(0.01f);
+        GameObject board = GameObject.Find(prefab + "(Clone)");
+        Assert.Equal(firstVisit, board != null);
+        if (board != null) { board.SendMessage("DisBoard"); board.SendMessage("Play"); }
+    }
+
     /// <summary>The server answers the time request with a failure.</summary>
     static void ServerTimeFails()
     {
@@ -110,7 +131,7 @@ public class MiniGameTests : GameTest
     {
         Start();
         DataSave.inst.GainMoney(5000);
-        PlayerPrefs.SetInt("MemBoard", 1);
+        RulesBoard("TutoBoardMem", "MemBoard", "CardGameGO");
         StoreManager store = BuildStore();
         CardGame lobby = LobbyButton<CardGame>("CardGame");
         lobby.Timer = lobby.transform.Find("OffState/TextMesh").GetComponent<tk2dTextMesh>();
@@ -151,7 +172,10 @@ public class MiniGameTests : GameTest
         });
 
         store.Go_Card();
+        TickAndPlay("TutoBoardMem");
         Assert.True(picker.gameObject.activeSelf);
+        store.Go_Card();
+        TickAndPlay("TutoBoardMem", false);
         picker.transform.Find("Batting/Right").GetComponent<tk2dUIItem>().SimulateClick();
         picker.transform.Find("HARDmini").GetComponent<tk2dUIItem>().SimulateClick();
         Assert.Equal(3000, DataSave.inst.MoneyNum());
@@ -189,7 +213,7 @@ public class MiniGameTests : GameTest
     public void BoxSmashPaysCoinBoxesAndAFullGaugeThenWaitsThreeHours()
     {
         Start();
-        PlayerPrefs.SetInt("SpeedBoard", 1);
+        RulesBoard("TutoBoardSpeed", "SpeedBoard", "BoxGameGo");
         StoreManager store = BuildStore();
         BoxGameManager game = null;
         AudioClip coin = new AudioClip();
@@ -230,6 +254,7 @@ public class MiniGameTests : GameTest
         });
 
         store.Go_BoxGame();
+        TickAndPlay("TutoBoardSpeed");
         Assert.True(RunUntil(() => Application.loadedLevelName == "BoxGameScene"));
         Engine.Frame(0.1f);
         AudioSource sound = game.audio;
@@ -253,6 +278,8 @@ public class MiniGameTests : GameTest
         int coinBoxes = sound.played.FindAll(c => c == coin).Count;
         Assert.Equal(1000 + 10 * coinBoxes, DataSave.inst.MoneyNum());
         Assert.InRange(DataSave.inst.BoxGameTimer, 10790, 10800);
+        BuildStore().Go_BoxGame();
+        TickAndPlay("TutoBoardSpeed", false);
     }
 
     // Pool tapping
@@ -331,7 +358,7 @@ public class MiniGameTests : GameTest
     public void TimedGameKeepsTheBestScoreAndPaysItWithTheRankBonusAfterThreeHours()
     {
         Start();
-        PlayerPrefs.SetInt("RanBoard", 1);
+        RulesBoard("TutoBoardRank", "RanBoard", "TimeGameGO");
         DataSave.inst.BlackBoard = Node("BlackBoard", DataSave.inst.transform);
         DataSave.inst.m_Ranking = 0;
         BuildStore();
@@ -392,6 +419,8 @@ public class MiniGameTests : GameTest
         });
 
         menu().SendMessage("TimeRankButtonClicked");
+        Engine.Run(0.5f);
+        TickAndPlay("TutoBoardRank");
         Assert.True(RunUntil(() => Application.loadedLevelName == "TimeGame"));
         Engine.Frame(0.1f);
         game.SendMessage("Btn_Start");
@@ -425,6 +454,9 @@ public class MiniGameTests : GameTest
         Assert.Equal(gold + best, DataSave.inst.MoneyNum());
         Assert.Equal(rubies + 20, DataSave.inst.RubyNum());
         Assert.Equal(0, DataSave.inst.highScore);
+        menu().SendMessage("TimeRankButtonClicked");
+        Engine.Run(0.5f);
+        TickAndPlay("TutoBoardRank", false);
 
         // While the server time failed, the ranking menu offers no way into the timed game.
         ServerTimeFails();

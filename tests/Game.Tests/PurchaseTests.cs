@@ -22,7 +22,7 @@ public class PurchaseTests : GameTest
     public void ShopTabsSpendRubiesOnGoldItemsAndSetsAndTheBagShowsThem()
     {
         DataSave data = Title(600, 500);
-        ItemBoard().gameObject.SetActive(true);
+        ItemBoardManager board = ItemBoard();
         ShopScript shop = Shop();
         InventoryScript bag = Bag();
         GameObject main = shop.transform.Find("MainObject").gameObject;
@@ -47,7 +47,10 @@ public class PurchaseTests : GameTest
         shop.SendMessage("SetItemPopupBuyClicked");
         Assert.Equal((15, 20500), Balance());
         Assert.Equal(new[] { 16, 0, 3, 3, 3, 0, 0, 0 }, Items());
-        Assert.Equal("16", ItemBoardManager.inst.m_CurrentItemText[0].text);
+        Assert.Equal("16", CurrentITEM.inst.m_CurrentItemText[0].text);
+        Assert.True(RunUntil(() => !main.activeSelf));
+        data.ItemBoardOn();
+        Assert.Equal("16", board.m_CurrentItemText[0].text);
 
         Assert.Equal("0", Text(bag.transform, "MainObject/Inven/Icons/0/Count"));
         bag.SendMessage("OpenInventoryClicked");

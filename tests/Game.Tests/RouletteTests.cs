@@ -56,6 +56,7 @@ public class RouletteTests : GameTest
         StoreManager store = Make<StoreManager>("StoreManager");
         store.enabled = false;
         store.BackBoard = Node("BackBoard", store.transform, false); store.Loading = Node("Loading", store.transform, false);
+        store.FreeRoullet = Node("FreeRoullet", store.transform); store.FreeRoullet.AddComponent<BoxCollider>();
         store.gameObject.SetActive(true);
         return store;
     }
@@ -164,7 +165,7 @@ public class RouletteTests : GameTest
     }
 
     [Fact]
-    public void StarRouletteOpensOnlyAtThePlayersStarLevelAndPaysGemsByIt()
+    public void StarRouletteOpensAtThePlayersStarLevelOrFromTheStoreAndPaysGemsByIt()
     {
         PlayerPrefs.SetInt("ClearLevel", 150); // star level 2
         DataSave data = Title(100);
@@ -178,18 +179,22 @@ public class RouletteTests : GameTest
             b.SpinSprite = Add<tk2dSprite>("Spin", b.transform); b.StartColor = Add<tk2dSprite>("Star", b.transform);
             b.gameObject.SetActive(true);
         }
-        LevelRoulette level = null;
+        BounsRouletteManager level = null;
         Engine.Scene("LevelRoulette", () =>
         {
             Counters();
-            level = Make<LevelRoulette>("LevelRoulette");
+            level = Make<BounsRouletteManager>("BounsRouletteManager");
             Transform t = level.transform;
             level.RoulletteObject = Node("Roulette1/spinboard", t); level.Roulette1 = t.Find("Roulette1").gameObject;
             level.RoulletteObject2 = Node("Roulette2/spinboard", t); level.Roulette2 = t.Find("Roulette2").gameObject;
-            level.SpinPlus = Node("SpinPlus", t); level.Loading = Node("Loading", t, false);
-            level.RCount = Many<tk2dSprite>(2, t);
+            level.SpinPlus = Node("SpinPlus", t, false); level.Loading = Node("Loading", t, false);
+            level.RCount = Many<tk2dSprite>(2, t); level.RubyCountSprite = Many<tk2dSprite>(4, t);
+            level.BonusPanel = Many<tk2dSprite>(8, Node("Panels", t).transform).Select(p => p.gameObject).ToArray();
+            level.SpinText = Add<tk2dTextMesh>("SpinText", t); level.MoreBuy = Add<tk2dSprite>("MoreBuy", t); level.SpinBtn = Add<tk2dSprite>("SpinBtn", t);
+            level.rouletteSpin = new AudioClip();
             level.gameObject.SetActive(true);
         });
+        Engine.Scene("Store", () => store = Store());
 
         buttons[1].SendMessage("BtnTouch");
         Engine.Run(2f);
@@ -200,16 +205,19 @@ public class RouletteTests : GameTest
         Assert.Equal(1, data.RouletteCount);
         Assert.True(RunUntil(() => Application.loadedLevelName == "LevelRoulette"));
         Engine.Frame(0.01f);
-        Assert.True(level.Roulette1.activeSelf);
+        Assert.True(level.Roulette1.activeSelf && !level.Roulette2.activeSelf);
+        Spin(level, level.RoulletteObject, level.SpinPlus, StarLevel2Prizes);
 
-        // Spins bought at five rubies go on until a gem slot comes up.
-        int slot = Spin(level, level.RoulletteObject, level.SpinPlus, StarLevel2Prizes);
-        for (int spin = 0; spin < 20 && slot % 2 == 1; spin++)
-        {
-            level.SendMessage("BuySpinCount");
-            slot = Spin(level, level.RoulletteObject, level.SpinPlus, StarLevel2Prizes);
-        }
-        Assert.Equal(0, slot % 2);
+        // With no spin left and DataSave's boards closed, the back key leaves for the Store, whose
+        // free spin opens the wheel again.
+        data.InAppBoard = Node("InAppBoard", data.transform, false); data.GoldBoard = Node("GoldBoard", data.transform, false);
+        data.GoldPinBoard = Node("GoldPinBoard", data.transform, false); data.ItemBoard = Node("ItemBoard", data.transform, false);
+        Input.Press(KeyCode.Escape);
+        Assert.True(RunUntil(() => Application.loadedLevelName == "Store"));
+        store.SendMessage("BonusRoulette");
+        Assert.False(store.FreeRoullet.collider.enabled);
+        Assert.True(RunUntil(() => Application.loadedLevelName == "LevelRoulette"));
+        Spin(level, level.RoulletteObject, level.SpinPlus, StarLevel2Prizes);
     }
 
     /// <summary>Moves the device's time zone so that its local clock reads the given hour.</summary>

@@ -74,6 +74,13 @@ public class StageTests : GameTest, IDisposable
             typeof(DataSave).GetField(board).SetValue(data, Build(data.transform, board + ":off"));
         data.iTutoItemReceived = 1;
         data.GainMoney(gold);
+        Counters();
+        Engine.Frame(0.02f);
+        return data;
+    }
+
+    static void Counters()
+    {
         foreach (Type counter in new[] { typeof(MoneyInfo), typeof(RubyInfo), typeof(GoldPinInfo), typeof(CurrentITEM) })
         {
             GameObject go = Build(new GameObject("UI").transform, counter.Name + ":off", counter.Name + "/GameObject");
@@ -81,8 +88,6 @@ public class StageTests : GameTest, IDisposable
             Fill(go.AddComponent(counter), counter == typeof(RubyInfo) || counter == typeof(GoldPinInfo) ? 5 : 8);
             go.SetActive(true);
         }
-        Engine.Frame(0.02f);
-        return data;
     }
 
     // DataSave's cash shop with its tabs; its products were laid out on an earlier visit.
@@ -127,6 +132,28 @@ public class StageTests : GameTest, IDisposable
         return store;
     }
 
+    // One stage list of the album board: the StageManager whose entries are named "album-stage" after
+    // their collection's sprites, and the star board prefab that entries with saved stars show.
+    static StageManager Stages(StoreManager store, int list, params string[] names)
+    {
+        GameObject stars = Build(new GameObject("Prefabs").transform, "StarBoard", "StarBoard/0", "StarBoard/1", "StarBoard/2");
+        stars.transform.parent.gameObject.SetActive(false);
+        foreach (Transform star in stars.transform) star.localScale = Vector3.zero;
+        stars.AddComponent<StarManager>(); Resources.prefabs["StarBoard"] = stars;
+        StageManager stage = Make<StageManager>("Stages" + list, store.MissionBoard.transform);
+        stage.LevelManager = list; stage.gContents = Build(stage.transform, "Contents");
+        stage.Level = names.Select(n => Make<ContentsScipts>(n, stage.gContents.transform)).ToArray();
+        foreach (ContentsScipts e in stage.Level)
+        {
+            string[] at = e.name.Split('-');
+            Fill(e, 5); Build(e.transform, "Lv"); e.GrayCoin.SetActive(true);
+            e.DDungImg.SetSprite(Resources.Load("DDUNG0" + at[0], typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData, int.Parse(at[1]));
+            e.gameObject.SetActive(true);
+        }
+        stage.gameObject.SetActive(true); store.MissionBoard.SetActive(true); Engine.Frame(0.02f);
+        return stage;
+    }
+
     static tk2dUIItem Cover(StoreManager store, int album) { return store.MissionBoard.GetComponent<MissionBoardManager>().StageAlbum[album].GetComponentInChildren<tk2dUIItem>(); }
 
     // A reward board: its hidden popup with the icons of every reward kind, and the board's own parts.
@@ -149,30 +176,16 @@ public class StageTests : GameTest, IDisposable
         DataSave data = Title(); StoreManager store = Store(); Transform shop = Shop();
         while (data.GetStarInfoCount() < 72) data.StarAddData(1);
         data.SetStarCount(71, 3);
-        GameObject stars = Build(new GameObject("Prefabs").transform, "StarBoard", "StarBoard/0", "StarBoard/1", "StarBoard/2");
-        stars.transform.parent.gameObject.SetActive(false);
-        foreach (Transform star in stars.transform) star.localScale = Vector3.zero;
-        stars.AddComponent<StarManager>(); Resources.prefabs["StarBoard"] = stars;
 
-        // Album 8 (collection DDUNG08, the second price tier): entry 0 cleared, entry 1 next to buy, entry 2 selling.
-        PlayerPrefs.SetInt("StageManager2", 1); data.SetStageState("8-0", 1); data.SetStageState("8-2", 2);
-        StageManager stage = Make<StageManager>("Stage8", store.MissionBoard.transform);
-        stage.LevelManager = 2; stage.gContents = Build(stage.transform, "Contents");
-        stage.Level = Enumerable.Range(0, 3).Select(i => Make<ContentsScipts>("8-" + i, stage.gContents.transform)).ToArray();
-        foreach (ContentsScipts e in stage.Level)
-        {
-            Fill(e, 5); Build(e.transform, "Lv"); e.GrayCoin.SetActive(true);
-            e.DDungImg.SetSprite(Resources.Load("DDUNG08", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData, Array.IndexOf(stage.Level, e));
-            e.gameObject.SetActive(true);
-        }
-        stage.gameObject.SetActive(true); store.MissionBoard.SetActive(true); Engine.Frame(0.02f);
-
-        ContentsScipts done = stage.Level[0], next = stage.Level[1], selling = stage.Level[2];
+        // Album 8 (collection DDUNG08, the second price tier): entry 1 next to buy, entry 2 selling.
+        data.SetStageState("8-2", 2);
+        StageManager stage = Stages(store, 2, "8-1", "8-2");
+        ContentsScipts next = stage.Level[0], selling = stage.Level[1];
         Func<IEnumerable<tk2dSprite>, string> digits = d => string.Join(" ", d.Take(4).Reverse().Select(c => c.CurrentSprite.name));
         Assert.Equal(new[] { 3000, 6000, 180, 3000 }, new[] { next.BuyCoin, next.SellCoin, next.SellTime, selling.SellCoin });
         Assert.Equal("3y 0y 0y 0y|3g 0g 0g 0g", digits(next.Coins) + "|" + digits(selling.Coins));
         Assert.Equal("004sean-mission-un", next.MisingImg.CurrentSprite.name);
-        Assert.True(next.BuyBtn.activeSelf && done.Check.activeSelf && !done.BuyBtn.activeSelf && selling.Sell.activeSelf);
+        Assert.True(next.BuyBtn.activeSelf && !selling.BuyBtn.activeSelf && selling.Sell.activeSelf);
         // Level 72 has three saved stars; level 73 has no star info yet.
         Assert.All(next.GetComponentInChildren<StarManager>().p_Star, s => Assert.Equal(Vector3.one, s.transform.localScale));
         Assert.Null(selling.GetComponentInChildren<StarManager>());
@@ -189,6 +202,32 @@ public class StageTests : GameTest, IDisposable
         data.GainMoney(5000); store.SendMessage("Btn_BuyStage");
         Assert.Equal(2000, data.MoneyNum());
         Assert.True(RunUntil(() => Application.loadedLevelName == "GameScene"));
+    }
+
+    [Fact]
+    public void SkippingTheFirstStageOfAnAlbumOpensTheSecondOnTheNextVisit()
+    {
+        DataSave data = Title(1000); data.GainRuby(5); StoreManager store = Store();
+        StageManager stage = Stages(store, 1, "1-0", "1-1");
+        Assert.False(stage.Level[1].BuyBtn.activeSelf);
+        SkipManager skip = null;
+        // The level's HUD, without the Start that lays out its board, and its fail board's skip popup.
+        Engine.Scene("GameScene", () =>
+        {
+            Counters();
+            GameManager1 game = Make<GameManager1>("GameManager1"); Fill(game); game.enabled = false; game.gameObject.SetActive(true);
+            GameObject popup = new GameObject("SkipPopup");
+            Build(popup.transform, "MainObject/RubyButton:ui", "MainObject/CloseButton:ui");
+            skip = popup.AddComponent<SkipManager>();
+        });
+
+        stage.Level[0].BuyEvent(); store.SendMessage("Btn_BuyStage");
+        Assert.True(RunUntil(() => Application.loadedLevelName == "GameScene"));
+        Engine.Frame(0.02f);
+        Click(skip.transform, "MainObject/RubyButton");
+        Assert.True(RunUntil(() => Application.loadedLevelName == "Store"));
+        stage = Stages(Store(), 1, "1-0", "1-1");
+        Assert.True(stage.Level[0].Check.activeSelf && !stage.Level[0].BuyBtn.activeSelf && stage.Level[1].BuyBtn.activeSelf);
     }
 
     [Fact]
