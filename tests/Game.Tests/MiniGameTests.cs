@@ -76,6 +76,27 @@ public class MiniGameTests : GameTest
         return store;
     }
 
+    /// <summary>A game's rules board as its prefab holds it: the tick box, its flag and the game Play starts.</summary>
+    static void RulesBoard(string prefab, string key, string game)
+    {
+        GameObject prefabs = Node("Prefabs");
+        prefabs.SetActive(false);
+        TutoBoardScript board = Add<TutoBoardScript>(prefab, prefabs.transform);
+        board.Check = Node("Check", board.transform);
+        board.Check.SetActive(false);
+        board.Key = key; board.Game = game;
+        Resources.prefabs[prefab] = board;
+    }
+
+    /// <summary>On a first visit the rules board shows, and the player ticks its box and presses Play; later it is not shown.</summary>
+    static void TickAndPlay(string prefab, bool firstVisit = true)
+    {
+        Engine.Frame(0.01f);
+        GameObject board = GameObject.Find(prefab + "(Clone)");
+        Assert.Equal(firstVisit, board != null);
+        if (board != null) { board.SendMessage("DisBoard"); board.SendMessage("Play"); }
+    }
+
     /// <summary>The device is offline, so the server can't be reached: the time request and the sign-in the splash sends fail.</summary>
     static void ServerTimeFails()
     {
@@ -113,7 +134,7 @@ public class MiniGameTests : GameTest
     {
         Start();
         DataSave.inst.GainMoney(5000);
-        PlayerPrefs.SetInt("MemBoard", 1);
+        RulesBoard("TutoBoardMem", "MemBoard", "CardGameGO");
         StoreManager store = BuildStore();
         CardGame lobby = LobbyButton<CardGame>("CardGame");
         lobby.Timer = lobby.transform.Find("OffState/TextMesh").GetComponent<tk2dTextMesh>();
@@ -154,7 +175,10 @@ public class MiniGameTests : GameTest
         });
 
         store.Go_Card();
+        TickAndPlay("TutoBoardMem");
         Assert.True(picker.gameObject.activeSelf);
+        store.Go_Card();
+        TickAndPlay("TutoBoardMem", false);
         picker.transform.Find("Batting/Right").GetComponent<tk2dUIItem>().SimulateClick();
         picker.transform.Find("HARDmini").GetComponent<tk2dUIItem>().SimulateClick();
         Assert.Equal(3000, DataSave.inst.MoneyNum());
@@ -192,7 +216,7 @@ public class MiniGameTests : GameTest
     public void BoxSmashPaysCoinBoxesAndAFullGaugeThenWaitsThreeHours()
     {
         Start();
-        PlayerPrefs.SetInt("SpeedBoard", 1);
+        RulesBoard("TutoBoardSpeed", "SpeedBoard", "BoxGameGo");
         StoreManager store = BuildStore();
         BoxGameManager game = null;
         AudioClip coin = new AudioClip();
@@ -233,6 +257,7 @@ public class MiniGameTests : GameTest
         });
 
         store.Go_BoxGame();
+        TickAndPlay("TutoBoardSpeed");
         Assert.True(RunUntil(() => Application.loadedLevelName == "BoxGameScene"));
         Engine.Frame(0.1f);
         AudioSource sound = game.audio;
@@ -256,6 +281,8 @@ public class MiniGameTests : GameTest
         int coinBoxes = sound.played.FindAll(c => c == coin).Count;
         Assert.Equal(1000 + 10 * coinBoxes, DataSave.inst.MoneyNum());
         Assert.InRange(DataSave.inst.BoxGameTimer, 10790, 10800);
+        BuildStore().Go_BoxGame();
+        TickAndPlay("TutoBoardSpeed", false);
     }
 
     // Pool tapping
@@ -334,7 +361,7 @@ public class MiniGameTests : GameTest
     public void TimedGameKeepsTheBestScoreAndPaysItWithTheRankBonusAfterThreeHours()
     {
         Start();
-        PlayerPrefs.SetInt("RanBoard", 1);
+        RulesBoard("TutoBoardRank", "RanBoard", "TimeGameGO");
         DataSave.inst.BlackBoard = Node("BlackBoard", DataSave.inst.transform);
         BuildStore();
         TimeGameManager game = null;
@@ -402,6 +429,8 @@ public class MiniGameTests : GameTest
         });
 
         menu().SendMessage("TimeRankButtonClicked");
+        Engine.Run(0.5f);
+        TickAndPlay("TutoBoardRank");
         Assert.True(RunUntil(() => Application.loadedLevelName == "TimeGame"));
         Engine.Frame(0.1f);
         game.SendMessage("Btn_Start");
@@ -447,6 +476,9 @@ public class MiniGameTests : GameTest
         Assert.Equal(gold + best, DataSave.inst.MoneyNum());
         Assert.Equal(rubies + 10, DataSave.inst.RubyNum());
         Assert.Equal(0, DataSave.inst.highScore);
+        menu().SendMessage("TimeRankButtonClicked");
+        Engine.Run(0.5f);
+        TickAndPlay("TutoBoardRank", false);
 
         // While the server time failed, the ranking menu offers no way into the timed game.
         ServerTimeFails();
