@@ -203,13 +203,12 @@ public class GameManager : MonoBehaviour
 				cells.AddRange(item == 5 ? new Board[] { Cell(x + d, y), Cell(x, y + d) } : new Board[] { Cell(x + d, y + d), Cell(x + d, y - d) });
 			cells.RemoveAll(c => c == null);
 		}
+		if (game != null) Effect(item, cells, at);
 		if (item == 2 && picked == null)
 		{
 			picked = at;
-			if (game != null) Effect(item, cells, at);
 			return;
 		}
-		if (game != null) Effect(item, cells, at);
 		if (item == 2) Swap(picked, at);
 		picked = null;
 		foreach (Board c in cells)
