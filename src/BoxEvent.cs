@@ -22,6 +22,9 @@ public class BoxEvent : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
+		if (isMove)
+			return;
+
 		vStartPos = transform.position;
 		vEndPos = new Vector3(-vStartPos.x, vStartPos.y, vStartPos.z);
 		vCenter = (vStartPos + vEndPos) * 0.5f;
