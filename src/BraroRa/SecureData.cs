@@ -94,9 +94,20 @@ namespace BraroRa
 			}
 			else
 			{
-				Hashtable data = JSON.JsonDecode(Utils.DecryptAES(sData)) as Hashtable;
-				iRuby = int.Parse(data["iRuby"].ToString());
-				iMoney = int.Parse(data["iMoney"].ToString());
+				Hashtable data = null;
+				try
+				{
+					data = JSON.JsonDecode(Utils.DecryptAES(sData)) as Hashtable;
+				}
+				catch (System.Exception)
+				{
+					data = null;
+				}
+				if (data != null && data.ContainsKey("iRuby") && data.ContainsKey("iMoney"))
+				{
+					int.TryParse(System.Convert.ToString(data["iRuby"]), out iRuby);
+					int.TryParse(System.Convert.ToString(data["iMoney"]), out iMoney);
+				}
 				GalsafenDebug.Log("* New Format Detected : " + iRuby + ", " + iMoney);
 			}
 
