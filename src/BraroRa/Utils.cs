@@ -248,7 +248,14 @@ namespace BraroRa
         {
             Debug.Log("PostAsync Complete");
             HttpWebRequest cRequest = (HttpWebRequest)cResult.AsyncState;
-            cRequest.EndGetResponse(cResult);
+            try
+            {
+                cRequest.EndGetResponse(cResult).Close();
+            }
+            catch (Exception ex)
+            {
+                GalsafenDebug.Log("Web Error [" + cRequest.RequestUri + "]: " + ex.Message);
+            }
         }
 
         public static void SendLog(object cJsonObject)
