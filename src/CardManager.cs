@@ -468,8 +468,9 @@ public class CardManager : MonoSingleton<CardManager>
     public IEnumerator CardFail()
     {
         GameOver = true;
-        // Re-enables input after a timeout; GameOver is what marks the round as ended.
-        Click = false;
+        // Blocks input after a timeout; GameOver is what marks the round as ended.
+        Click = true;
+        StopCoroutine("Match");
 
         yield return new WaitForSeconds(1);
 
