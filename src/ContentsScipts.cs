@@ -26,6 +26,8 @@ public class ContentsScipts : MonoBehaviour
 
     string Ncolor;
 
+    GameObject starBoard;
+
     /// <summary>
     /// Passes this entry's prices and sell time to DataSave before the buy board opens.
     /// </summary>
@@ -222,12 +224,21 @@ public class ContentsScipts : MonoBehaviour
         // The star board is added only when the saved star count reaches this entry's id.
         if (MonoSingleton<DataSave>.inst.GetStarInfoCount() >= ID)
         {
-            GameObject go = Instantiate(Resources.Load("StarBoard")) as GameObject;
+            GameObject go = starBoard = Instantiate(Resources.Load("StarBoard")) as GameObject;
             go.transform.parent = transform;
             go.transform.localPosition = Vector3.zero.sYZ(-1.4f, -2f);
             go.transform.localScale = new Vector3(0.3f, 0.3f, 1);
             
             go.GetComponent<StarManager>().StarOn(ID);
+        }
+    }
+
+    void OnDisable()
+    {
+        if (starBoard != null)
+        {
+            Destroy(starBoard);
+            starBoard = null;
         }
     }
 
