@@ -46,6 +46,7 @@ public class DailyRubyScript : MonoBehaviour {
 	}
 
 	void OnOkButtonClicked() {
+		transform.Find ("OkButton").GetComponent<tk2dUIItem> ().OnClick -= OnOkButtonClicked;
 		MonoSingleton<DataSave>.inst.ClickaudioPlay ();
 		MonoSingleton<StoreManager>.inst.BackBoard.SetActive (false);
 

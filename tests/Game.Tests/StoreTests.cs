@@ -315,7 +315,9 @@ public class StoreTests : GameTest, IDisposable
         DailyRubyScript daily = DailyRubyBoard(-1, 29);
         Assert.Equal(1f, daily.transform.localScale.x, 3);
         Assert.True(StoreManager.inst.BackBoard.activeSelf);
-        daily.transform.Find("OkButton").GetComponent<tk2dUIItem>().SimulateClick(); Engine.Run(2f);
+        // A second tap while the board shrinks away pays nothing more.
+        tk2dUIItem ok = daily.transform.Find("OkButton").GetComponent<tk2dUIItem>();
+        ok.SimulateClick(); ok.SimulateClick(); Engine.Run(2f);
         Assert.Equal(new[] { "75", "75" }, new[] { DataSave.inst.RubyNum().ToString(), Shown(RubyInfo.inst.RubySprite) });
         PlayerPrefs.Save();
 
