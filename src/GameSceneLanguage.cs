@@ -31,7 +31,7 @@ public class GameSceneLanguage : MonoBehaviour {
 				NoSellBtn.spriteId = NoSellBtn.GetSpriteIdByName("next-cn");
 				NoShopBtn.spriteId = NoShopBtn.GetSpriteIdByName("next-cn");
 				NoSellText.SetText("现在就这样走的话\n下次还要重\n新制作衣服-");
-				NoShopText.SetText("现在就这样走的话\n下次还要重\n新制作衣服-");
+				NoShopText.SetText("所有商店\n都在卖东西。\n需要整理\n商店的衣服。");
 			}
 		break;
 
