@@ -64,8 +64,8 @@ public partial class LevelManager : MonoSingleton<LevelManager> {
 			for (int j = 0; j < sLevelObject.Length; j++)
 			{
 				// The row index is flipped so the last text line becomes row 0. The flip uses the
-				// line's length as the height: with 9-character lines, line 0 maps to row 8.
-				int k = sLevelObject.Length - i - 1;
+				// number of lines as the height: with 9 lines, line 0 maps to row 8.
+				int k = sLevelObjectList.Length - i - 1;
 				
 				switch (sLevelObject.Substring(j, 1))
 				{
