@@ -258,6 +258,7 @@ public class MailScript : MonoBehaviour {
     }
 
     private void CloseMailBoard() {
+        LeanTween.cancel(cMainObject_);
         LTDescr tTween = LeanTween.scale(cMainObject_, Vector3.zero, 0.3f);
         tTween.setEase(LeanTweenType.easeInBack);
         tTween.setUseEstimatedTime(true);
