@@ -76,7 +76,7 @@ public class PcControl : MonoBehaviour {
 	/// Values above 1 are capped at 1; the bar eases to the value over 0.1 s.
 	/// </summary>
 	void SetHealthPoint(float point) {
-		if (point < 0.0f) { point = 1.0f; }
+		if (point < 0.0f) { point = 0.0f; }
 		if (point > 1.0f) { point = 1.0f; }
 
 		TweenParms parms = new TweenParms().Prop("sliderValue", point)
