@@ -33,8 +33,8 @@ public class ProfileScript : MonoBehaviour
 	protected static bool bInitialize_ = false;
 	
 	/// <summary>
-	/// Max length passed to GUI.TextField; only the name and age cases set it, so ID and birthday
-	/// keep whatever limit the previous popup left.
+	/// Max length passed to GUI.TextField; OpenPopup resets it to -1 (no limit) and only the name
+	/// and age cases set a limit.
 	/// </summary>
 	protected int iInputLimit_;
 	public GameObject PictureTemplate;
@@ -385,6 +385,7 @@ public class ProfileScript : MonoBehaviour
 
 		// Cleared before the switch, so the blood popup starts empty unless a stored type exists.
 		sPopupInput_ = string.Empty;
+		iInputLimit_ = -1;
 		switch(eType)
 		{
 		case PopupType.eID:
