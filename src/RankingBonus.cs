@@ -19,6 +19,12 @@ public class RankingBonus : MonoBehaviour
 	public tk2dSprite[] ScoreGold;
 	public tk2dSprite RankText;
 	public GameObject RankNum;
+	private Vector3 rankOnesPos;
+	
+	void Awake()
+	{
+		rankOnesPos = RankingNum[0].transform.localPosition;
+	}
 	
 	/// <summary>
 	/// Runs each time the screen is shown, so every digit sprite and panel is reset here before the
@@ -32,6 +38,9 @@ public class RankingBonus : MonoBehaviour
 		// m_Ranking is zero-based; the shown rank is one higher. A value of 10 gives t_rank 11,
 		// the state BonusGetBtn leaves behind.
 		int t_rank = MonoSingleton<DataSave>.inst.m_Ranking + 1;
+		RankNum.SetActive(true);
+		RankingNum[1].gameObject.SetActive(true);
+		RankingNum[0].transform.localPosition = rankOnesPos;
 		// Rank 10 needs two digits: "0g" in the ones slot and "1g" in the tens slot.
 		if(t_rank == 10)
 		{
@@ -104,6 +113,7 @@ public class RankingBonus : MonoBehaviour
 			GoldCount[1].spriteId = GoldCount[1].GetSpriteIdByName("0y");
 			GoldCount[2].spriteId = GoldCount[2].GetSpriteIdByName("0y");
 			GoldCount[3].spriteId = GoldCount[3].GetSpriteIdByName("3y");
+			GoldCount[4].gameObject.SetActive(false);
 			break;
 		case 4:
 			Gold.SetActive(true);
