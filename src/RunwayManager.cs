@@ -11,7 +11,10 @@ public class RunwayManager : MonoBehaviour {
 		MainObject = transform.FindChild("MainObject").gameObject;
 		OK = MainObject.transform.FindChild("OkButton").GetComponent<tk2dUIItem>();
 		Exit = MainObject.transform.FindChild("CloseButton").GetComponent<tk2dUIItem>();
+	}
 
+	void OnEnable()
+	{
 		OK.OnClick +=OKEvent;
 		Exit.OnClick +=ExitEvent;
 	}
@@ -23,7 +26,7 @@ public class RunwayManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Hiding MainObject leaves this component enabled. The handlers attached once in Awake
+	/// Hiding MainObject leaves this component enabled. The handlers attached in OnEnable
 	/// therefore stay hooked.
 	/// </summary>
 	void OKEvent()
