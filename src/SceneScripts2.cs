@@ -557,6 +557,7 @@ public class tube : MonoBehaviour
     }
    void OnDisable()
    {
+        btn_Tube.OnDownUIItem -= ClickBox;
         // Resetting to zero scale makes the next OnEnable grow the tube from nothing.
         transform.localScale = Vector3.zero;
    }
