@@ -11,22 +11,24 @@ public class SellMoney : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Reads the amount each time the panel is enabled; sprites 3 and 4 are only switched on here,
-	/// never off.
+	/// Reads the amount each time the panel is enabled; sprites 3 and 4 are switched on or off here
+	/// to match its width.
 	/// </summary>
 	void OnEnable() {
 		GetMoney = MonoSingleton<DataSave>.inst.SelectMoney;
+		Money [1].gameObject.SetActive(true);
+		Money [2].gameObject.SetActive(true);
 		Money [0].spriteId = Money [0].GetSpriteIdByName (GetMoney % 10 + "y");
 		Money [1].spriteId = Money [1].GetSpriteIdByName (GetMoney / 10 % 10 + "y");
 		Money [2].spriteId = Money [2].GetSpriteIdByName (GetMoney / 100 % 10 + "y");
 
+		Money [3].gameObject.SetActive(GetMoney >= 1000);
 		if (GetMoney >= 1000) {
-			Money [3].gameObject.SetActive(true);
 			Money [3].spriteId = Money [3].GetSpriteIdByName (GetMoney / 1000 % 10 + "y");
 		}
 		
+		Money [4].gameObject.SetActive(GetMoney >= 10000);
 		if (GetMoney >= 10000) {
-			Money [4].gameObject.SetActive(true);
 			Money [4].spriteId = Money [4].GetSpriteIdByName (GetMoney / 10000 % 10 + "y");
 		}
 	}
