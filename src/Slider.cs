@@ -9,6 +9,7 @@ public class Slider : MonoBehaviour {
 			// Clamped to 0..1; a value of 0.5 halves the bar's saved x scale.
 			_sliderValue = Mathf.Clamp(value, 0.0f, 1.0f);
 			if(bar) {
+				SaveScale();
 				bar.transform.localScale= new Vector3 (
 					savedScale.x * _sliderValue, savedScale.y, savedScale.z);
 			}
@@ -17,11 +18,19 @@ public class Slider : MonoBehaviour {
 
 	private Vector3 savedScale;
 	private float _sliderValue = 1.0f;
+	private bool scaleSaved = false;
+
+	private void SaveScale () {
+		if (!scaleSaved && bar) {
+			savedScale = bar.localScale;
+			scaleSaved = true;
+		}
+	}
 
 	void Start () {
 		if (bar) {
-			// The full-width scale is captured here, before which it is zero.
-			savedScale = bar.localScale;
+			// The full-width scale is captured once, on first use.
+			SaveScale();
 		}
 	}
 }
