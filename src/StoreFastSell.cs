@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Popup for a timed customer offer. GetMoney holds the shown offer without the open-count bonus;
-/// closing stores it, and an instant sale with gems adds the bonus back.
+/// closing and an instant sale with gems both store it with the bonus added back.
 /// </summary>
 public class StoreFastSell : MonoBehaviour {
     public tk2dTextMesh Timer;
@@ -265,7 +265,8 @@ public class StoreFastSell : MonoBehaviour {
                 StoreManager.inst.Shop[ShopNumber].Customer[i].SetActive(false);
             }
         }   
-        DataSave.inst.SetShopMoney(ShopNumber, GetMoney);
+        int iOpen = DataSave.inst.GetShopOpenCount(ShopNumber);
+        DataSave.inst.SetShopMoney(ShopNumber, GetMoney + (iOpen == 5 ? 1000 : iOpen == 6 ? 3000 : iOpen == 7 ? 5000 : 0));
         gameObject.SetActive(false);
     }
     /// <summary>
@@ -406,6 +407,8 @@ public class StoreFastSell : MonoBehaviour {
         switch (iDealNumber)
         {
             case 1:
+                if (Text2.activeSelf)
+                    break;
                 if (DataSave.inst.RubyNum() >= 5)
                 {
                     StartCoroutine("RandMoney");

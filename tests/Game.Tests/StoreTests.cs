@@ -192,11 +192,12 @@ public class StoreTests : GameTest, IDisposable
         Assert.InRange(data.GetShopTime(0), 89, 91);
         Assert.True(shop.Timer.activeSelf);
 
-        // Haggling is free twice, then costs 5 rubies; the instant sale costs the rubies shown.
+        // Haggling is free twice, then costs 5 rubies, and a second tap while it runs costs nothing;
+        // the instant sale costs the rubies shown.
         shop.GetComponent<tk2dUIItem>().SimulateClick();
         StoreFastSell fast = store.StoreFastBoard;
         Assert.Equal(3, fast.RubyCount);
-        for (int i = 0; i < 4; i++) { fast.SendMessage("BtnDealings"); Engine.Run(2.5f); }
+        for (int i = 0; i < 4; i++) { fast.SendMessage("BtnDealings"); fast.SendMessage("BtnDealings"); Engine.Run(2.5f); }
         Assert.Equal(new[] { 0, 195 }, new[] { data.GetShopDealing(0), data.RubyNum() });
         Assert.Contains("TDGAItem.OnPurchase(StoreFastSell_Dealing, 1, 5)", TalkingDataGA.Events);
         int price = fast.RubyCount;
@@ -219,6 +220,12 @@ public class StoreTests : GameTest, IDisposable
         }
         Assert.Equal(new[] { 5, rubies - 70 }, new[] { data.GetShopOpenCount(3), data.RubyNum() });
         Assert.Contains("TDGAItem.OnPurchase(StoreUpgrade1, 1, 20)", TalkingDataGA.Events);
+
+        // The upgraded shop's offer keeps its bonus when the board is closed without a sale.
+        data.SetShopMoney(3, 4000); data.SetShopTime(3, 100);
+        store.Shop[3].GetComponent<tk2dUIItem>().SimulateClick();
+        fast.BoardClose();
+        Assert.Equal(4000, data.GetShopMoney(3));
 
         // A sale left running is cut short by the hour the game was closed.
         data.SetShopMoney(0, 1000); data.SetShopTime(0, 5000);
