@@ -66,7 +66,7 @@ public class StoreTime : MonoBehaviour {
         if (pause) {
             StopCoroutine("FontTimer");
         }
-        else {
+        else if (reset) {
 			int iTime = MonoSingleton<DataSave>.inst.GetShopTime(int.Parse(transform.parent.name));
 			StartCoroutine("FontTimer",iTime);
         }
