@@ -43,13 +43,18 @@ public class SuccessEventManager : MonoBehaviour {
 		KitchenObject = PlayerPrefs.GetInt ("kitchenObject",0);
 		FoodObject = PlayerPrefs.GetInt ("foodObject",0);
 
+		if (KitchenObject >= 13 && FoodObject >= 23 && DollObject >= 26 && BGObject >= 107) {
+			SelectNum = -1;
+			return;
+		}
+
 		// Range(0,10) gives 0 to 9, so background items come up six times in ten.
 		int MysteryRandom = Random.Range (0, 10);
 
 		if (MysteryRandom == 0) {
 
-			// Each collection has its own limit; when all four are full this calls itself forever
-			// and overflows the stack.
+			// Each collection has its own limit; when all four are full nothing is selected
+			// and no item is given.
 			if (KitchenObject < 13) {
 				SelectNum = 0;
 				CollectionData = Resources.Load ("kitchenObject", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
