@@ -76,6 +76,33 @@ public class TOPINFO : MonoBehaviour
 		}
 	}
 
+    void OnEnable()
+    {
+		// Removing before adding keeps a single subscription after Awake has already added one.
+		if (GoldTextPopup != null)
+		{
+			tk2dUIItem goldClose = GoldTextPopup.transform.FindChild("CloseButton").GetComponent<tk2dUIItem>();
+			goldClose.OnClick -= GoldPopupClose;
+			goldClose.OnClick += GoldPopupClose;
+		}
+		if (RubyTextPopup != null)
+		{
+			tk2dUIItem rubyClose = RubyTextPopup.transform.FindChild("CloseButton").GetComponent<tk2dUIItem>();
+			rubyClose.OnClick -= RubyPopupClose;
+			rubyClose.OnClick += RubyPopupClose;
+		}
+		if (GoldPopup != null)
+		{
+			GoldPopup.OnClick -= GoldPopupOpen;
+			GoldPopup.OnClick += GoldPopupOpen;
+		}
+		if (RubyPopup != null)
+		{
+			RubyPopup.OnClick -= RubyPopupOpen;
+			RubyPopup.OnClick += RubyPopupOpen;
+		}
+    }
+
     void OnDisable()
     {
 		if (GoldTextPopup != null)
