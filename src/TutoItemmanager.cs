@@ -73,9 +73,9 @@ public class TutoItemmanager : MonoBehaviour {
 		else if (LevelNum == 4)
 			ItemSelectObject.localPosition = ItemSelectObject.localPosition.sX (-1.35f);
 		
-		// Indexes Select_Item with level minus 2, so level 2 uses slot 0; levels below 2 give a
-		// negative index.
-		MonoSingleton<CurrentITEM>.inst.Select_Item [LevelNum - 2].GetComponent<tk2dSprite> ().color = Color.white;
+		// Lights the slot that the highlight moved to: slot 0 for level 2, 1 for level 3 and 3 for
+		// level 4; levels below 2 give a negative index.
+		MonoSingleton<CurrentITEM>.inst.Select_Item [LevelNum == 4 ? 3 : LevelNum - 2].GetComponent<tk2dSprite> ().color = Color.white;
 	}
 
 	/// <summary>
