@@ -28,7 +28,7 @@ public class newYearBonus : MonoBehaviour {
         }
         else if (item.name == "BGOLD(Clone)")
         {
-            StartCoroutine(MonoSingleton<MoneyInfo>.inst.CoinMoving(1, transform.position, MonoSingleton<MoneyInfo>.inst.CoinObject.transform.position));
+            MonoSingleton<MoneyInfo>.inst.StartCoroutine(MonoSingleton<MoneyInfo>.inst.CoinMoving(1, transform.position, MonoSingleton<MoneyInfo>.inst.CoinObject.transform.position));
             MonoSingleton<MoneyInfo>.inst.MoneyChange(500);
         }
         else if (item.name == "BGOLDPIN(Clone)")
