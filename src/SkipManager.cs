@@ -21,7 +21,10 @@ public class SkipManager : MonoBehaviour {
 			RubyCount = MainObject.transform.FindChild("RubyButton/RubyCount/Text").GetComponent<SysFontText>();
 			RubyCount.Text=System.Convert.ToString(MonoSingleton<GameManager1>.inst._SkipRubyTable[MonoSingleton<LevelManager>.inst.Stage()]);
 		}
+	}
 
+	void OnEnable()
+	{
 		RubyButton.OnClick +=RubyEvent;
 		Exit.OnClick +=ExitEvent;
 	}
