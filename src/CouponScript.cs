@@ -235,9 +235,9 @@ public class CouponScript : MonoBehaviour {
 					gameObject.transform.position.pZ (-15),
 					MonoSingleton<RubyInfo>.inst.RubyObject.transform.position.pZ (-15));
 
-				MonoSingleton<CurrentITEM>.inst.AddItem (2, 3);	// v scissors
+				MonoSingleton<CurrentITEM>.inst.AddItem (2, 3);	// spider
 				MonoSingleton<CurrentITEM>.inst.AddItem (3, 3);	// h scissors
-				MonoSingleton<CurrentITEM>.inst.AddItem (4, 3);	// spider
+				MonoSingleton<CurrentITEM>.inst.AddItem (4, 3);	// v scissors
 				MonoSingleton<CurrentITEM>.inst.AddItem (1, 3);	// cheese
 				MonoSingleton<CurrentITEM>.inst.AddItem (7, 2);	// color pen
 
@@ -259,9 +259,9 @@ public class CouponScript : MonoBehaviour {
 					gameObject.transform.position.pZ (-15),
 					MonoSingleton<RubyInfo>.inst.RubyObject.transform.position.pZ (-15));
 
-				MonoSingleton<CurrentITEM>.inst.AddItem (2, 1);	// v scissors
+				MonoSingleton<CurrentITEM>.inst.AddItem (2, 1);	// spider
 				MonoSingleton<CurrentITEM>.inst.AddItem (3, 1);	// h scissors
-				MonoSingleton<CurrentITEM>.inst.AddItem (4, 1);	// spider
+				MonoSingleton<CurrentITEM>.inst.AddItem (4, 1);	// v scissors
 				MonoSingleton<CurrentITEM>.inst.AddItem (1, 2);	// cheese
 				MonoSingleton<CurrentITEM>.inst.AddItem (7, 1);	// color pen
 
@@ -306,7 +306,7 @@ public class CouponScript : MonoBehaviour {
 
 				MonoSingleton<CurrentITEM>.inst.AddItem (0, 2); // needle
 				MonoSingleton<CurrentITEM>.inst.AddItem (1, 1); // cheese
-				MonoSingleton<CurrentITEM>.inst.AddItem (2, 1); // v scissors
+				MonoSingleton<CurrentITEM>.inst.AddItem (2, 1); // spider
 
 				SetMode (ModeType.eSuccessMode);
 				break;
