@@ -30,7 +30,6 @@ public class TOPINFO : MonoBehaviour
 
             // Starts at zero scale so the open tween grows the popup from nothing to full size.
             GoldTextPopup.transform.localScale = Vector3.zero;
-			GoldTextPopup.transform.FindChild("CloseButton").GetComponent<tk2dUIItem>().OnClick += GoldPopupClose;			
         }
 
 		if (transform.FindChild("RUBYObject") != null)
@@ -46,7 +45,6 @@ public class TOPINFO : MonoBehaviour
 			}
 
             RubyTextPopup.transform.localScale = Vector3.zero;
-			RubyTextPopup.transform.FindChild("CloseButton").GetComponent<tk2dUIItem>().OnClick += RubyPopupClose;			
         }
 		
 
@@ -59,11 +57,10 @@ public class TOPINFO : MonoBehaviour
 
 		if(GoldPopup != null)
 		{
-			// Clearing the send-message route leaves the OnClick delegate below as the only
-			// handler of a tap.
+			// Clearing the send-message route leaves the OnClick delegate added in OnEnable as the
+			// only handler of a tap.
 			GoldPopup.sendMessageTarget				= null;
 			GoldPopup.SendMessageOnClickMethodName	= null;
-			GoldPopup.OnClick						+= GoldPopupOpen;
 		}
 
 		
@@ -72,33 +69,25 @@ public class TOPINFO : MonoBehaviour
 		{
 			RubyPopup.sendMessageTarget				= null;
 			RubyPopup.SendMessageOnClickMethodName	= null;
-			RubyPopup.OnClick						+= RubyPopupOpen;	
 		}
 	}
 
     void OnEnable()
     {
-		// Removing before adding keeps a single subscription after Awake has already added one.
 		if (GoldTextPopup != null)
 		{
-			tk2dUIItem goldClose = GoldTextPopup.transform.FindChild("CloseButton").GetComponent<tk2dUIItem>();
-			goldClose.OnClick -= GoldPopupClose;
-			goldClose.OnClick += GoldPopupClose;
+			GoldTextPopup.transform.FindChild("CloseButton").GetComponent<tk2dUIItem>().OnClick += GoldPopupClose;
 		}
 		if (RubyTextPopup != null)
 		{
-			tk2dUIItem rubyClose = RubyTextPopup.transform.FindChild("CloseButton").GetComponent<tk2dUIItem>();
-			rubyClose.OnClick -= RubyPopupClose;
-			rubyClose.OnClick += RubyPopupClose;
+			RubyTextPopup.transform.FindChild("CloseButton").GetComponent<tk2dUIItem>().OnClick += RubyPopupClose;
 		}
 		if (GoldPopup != null)
 		{
-			GoldPopup.OnClick -= GoldPopupOpen;
 			GoldPopup.OnClick += GoldPopupOpen;
 		}
 		if (RubyPopup != null)
 		{
-			RubyPopup.OnClick -= RubyPopupOpen;
 			RubyPopup.OnClick += RubyPopupOpen;
 		}
     }
