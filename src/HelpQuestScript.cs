@@ -466,10 +466,10 @@ public class HelpQuestScript : MonoBehaviour
 				CurrentITEM.inst.AddItem(4, curInfo.iValue_);
 				break;
 			case MinorType.eCrossBomb:
-				CurrentITEM.inst.AddItem(5, curInfo.iValue_);
+				CurrentITEM.inst.AddItem(6, curInfo.iValue_);
 				break;
 			case MinorType.eXBomb:
-				CurrentITEM.inst.AddItem(6, curInfo.iValue_);
+				CurrentITEM.inst.AddItem(5, curInfo.iValue_);
 				break;
 			case MinorType.ePaint:
 				CurrentITEM.inst.AddItem(7, curInfo.iValue_);

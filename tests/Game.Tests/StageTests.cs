@@ -337,6 +337,13 @@ public class StageTests : GameTest, IDisposable
         Assert.Equal(new[] { 5000, 2, 2, 2 }, new[] { data.MoneyNum(), PlayerPrefs.GetInt("ITEM1"), PlayerPrefs.GetInt("ITEM3"), PlayerPrefs.GetInt("7DayEventState") });
         // Day 3 asks for stages 21 to 30, and only 25 are cleared.
         Assert.True(Shown(main, "Stack/2/Active") && !Shown(main, "ReceiveButton") && Shown(main, "Today/5/Active") && Shown(main, "Today/10/Inactive"));
+        // Day 4 gives the cross bomb that its icon shows.
+        data.ClearLevel = 40; PlayerPrefs.SetInt("7DayEventState", 3);
+        quest = Board<HelpQuestScript>("HelpQuest", parts);
+        quest.SendMessage("ReceiveButtonClicked");
+        Assert.True(RunUntil(() => Shown(quest, "RewardPopup/RewardIcons/Item6")));
+        quest.SendMessage("RewardReceiveButtonClicked");
+        Assert.Equal(new[] { 0, 2 }, new[] { PlayerPrefs.GetInt("ITEM5"), PlayerPrefs.GetInt("ITEM6") });
 
         PlayerPrefs.SetString("7DayEventEnd", data.GetCurTime().AddMinutes(-1).ToString());
         Assert.False(Board<HelpQuestScript>("HelpQuest", parts).gameObject.activeSelf);
