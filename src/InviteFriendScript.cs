@@ -141,8 +141,6 @@ public class InviteFriendScript : MonoBehaviour {
 		MonoSingleton<CurrentITEM>.inst.AddItem(1, InviteRewardT4_);
 
 		CloseRewardPopup();
-
-		bProcess_ = false;
 	}
 
 	void CloseRewardPopup() {
@@ -153,6 +151,7 @@ public class InviteFriendScript : MonoBehaviour {
 		tween.setUseEstimatedTime(true);
 		tween.onComplete += () => {
 			cRewardPopup_.SetActive(false);
+			bProcess_ = false;
 			OnFinishOpen();
 		};
 	}

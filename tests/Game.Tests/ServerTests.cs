@@ -75,6 +75,8 @@ public class ServerTests : GameTest
         Assert.EndsWith(LormeroReward.instance.GetMyRequestCode(), (string)Field(invite, "sMessage_"));
         invite.SendMessage("RewardPopupOkButtonClicked");
         Assert.True(RunUntil(() => reward.Text.StartsWith("邀请好友 奖励 2") && At(invite.transform, "RewardPopup").activeSelf));
+        // A second tap while the popup closes pays nothing.
+        invite.SendMessage("RewardPopupOkButtonClicked");
         invite.SendMessage("RewardPopupOkButtonClicked");
         Assert.True(RunUntil(() => (bool)Field(invite, "bShowTextArea_")));
         Assert.Equal(4000, DataSave.inst.MoneyNum());
