@@ -364,11 +364,11 @@ public class RankingBonus : MonoBehaviour
 			StartCoroutine(MoneyCountDown(500));		
 			break;
 		}
-		// Saves after all grants, then clears the score and sets ranking to 10. Ranking 10 matches
-		// no bonus case, so reopening the screen shows no reward.
-		MonoSingleton<DataSave>.inst.GameSave();
+		// Clears the score and sets ranking to 10, then saves after all grants. Ranking 10 matches
+		// no bonus case, so reopening the screen, or the game, shows no reward.
 		MonoSingleton<DataSave>.inst.highScore = 0;
 		MonoSingleton<DataSave>.inst.m_Ranking = 10;		
+		MonoSingleton<DataSave>.inst.GameSave();
 	}
 	
 	/// <summary>
@@ -376,9 +376,9 @@ public class RankingBonus : MonoBehaviour
 	/// </summary>
 	IEnumerator GetBonus()
 	{
-		MonoSingleton<DataSave>.inst.GameSave();
 		MonoSingleton<DataSave>.inst.highScore = 0;
 		MonoSingleton<DataSave>.inst.m_Ranking = 10;		
+		MonoSingleton<DataSave>.inst.GameSave();
 		yield return new WaitForSeconds(1.5f);
 	}
 }

@@ -476,6 +476,8 @@ public class MiniGameTests : GameTest
         Assert.Equal(gold + best, DataSave.inst.MoneyNum());
         Assert.Equal(rubies + 10, DataSave.inst.RubyNum());
         Assert.Equal(0, DataSave.inst.highScore);
+        // The save already holds the claim, so a restart offers no second bonus.
+        Assert.Equal(new[] { 0, 10 }, new[] { PlayerPrefs.GetInt("highScore"), PlayerPrefs.GetInt("m_Ranking") });
         menu().SendMessage("TimeRankButtonClicked");
         Engine.Run(0.5f);
         TickAndPlay("TutoBoardRank", false);
