@@ -19,8 +19,8 @@ public class StoreSellingBoard : MonoBehaviour
 	
 	void Awake()
 	{
-		// The SysFont label is optional, so it is only looked up when the child path exists; the
-		// branches in OnEnable assign to it without a null check.
+		// The SysFont label is optional, so it is only looked up when the child path exists, and
+		// OnEnable only writes to it when it was found.
 		if (transform.FindChild("TextBoard/ShopTEXT/TEXT") != null)
 			ChinaShopText = transform.FindChild("TextBoard/ShopTEXT/TEXT").GetComponent<SysFontText>();
 		
@@ -57,9 +57,9 @@ public class StoreSellingBoard : MonoBehaviour
 
 			// The wording depends on whether this panel is opened from the "Store" scene or from
 			// elsewhere.
-			if (UnityEngine.Application.loadedLevelName == "Store") {
+			if (ChinaShopText != null && UnityEngine.Application.loadedLevelName == "Store") {
 				ChinaShopText.Text = "购买商店后，\n就可同时多出售1件\n新制作的衣服哦~！";												
-			} else {
+			} else if (ChinaShopText != null) {
 					ChinaShopText.Text =
 						"目前你的所有“服装商店”出售服装已满,\n暂时无法出售；建议你下次有空闲的服装商店\n再挑战新的关卡；你也可以点击下方“购买”，\n花费50红宝石，开启新的商店，\n就可以继续出售服装了；";
 				}
@@ -99,7 +99,8 @@ public class StoreSellingBoard : MonoBehaviour
 					case "eng" : ShopText.LineSpacing = -0.5f;  ShopText.scale = Vector3.one*0.8f; break;
 				}
 				StoreTitle.spriteId = StoreTitle.GetSpriteIdByName(BraroRa.Lang.GetFileName("up-bg-001",string.Empty));
-				ChinaShopText.Text = "升级商店后，出售的服装价格更高！\n服装商店等级越高，出售价格越高！";	
+				if (ChinaShopText != null)
+					ChinaShopText.Text = "升级商店后，出售的服装价格更高！\n服装商店等级越高，出售价格越高！";	
 
 				
 			}
@@ -118,7 +119,8 @@ public class StoreSellingBoard : MonoBehaviour
 					case "eng" : ShopText.LineSpacing = -0.5f;  ShopText.scale = Vector3.one*0.8f; break;
 				}
 				StoreTitle.spriteId = StoreTitle.GetSpriteIdByName(BraroRa.Lang.GetFileName("up-bg-001",string.Empty));
-				ChinaShopText.Text = "升级商店后，出售的服装价格更高！\n服装商店等级越高，出售价格越高！";	
+				if (ChinaShopText != null)
+					ChinaShopText.Text = "升级商店后，出售的服装价格更高！\n服装商店等级越高，出售价格越高！";	
 				
 			}
 
@@ -140,7 +142,8 @@ public class StoreSellingBoard : MonoBehaviour
 					case "eng" : ShopText.LineSpacing = -0.5f;  ShopText.scale = Vector3.one*0.8f; break;
 				}
 				StoreTitle.spriteId = StoreTitle.GetSpriteIdByName(BraroRa.Lang.GetFileName("up-bg-001",string.Empty));
-				ChinaShopText.Text = "升级商店后，出售的服装价格更高！\n服装商店等级越高，出售价格越高！";	
+				if (ChinaShopText != null)
+					ChinaShopText.Text = "升级商店后，出售的服装价格更高！\n服装商店等级越高，出售价格越高！";	
 				
 			}
 			

@@ -209,12 +209,14 @@ public class StoreTests : GameTest, IDisposable
         shop.Coin.SimulateClick();
         Assert.Equal(new[] { offer, 0, 3 }, new[] { data.MoneyNum(), data.GetShopMoney(0), data.GetShopDealing(0) });
 
-        // A closed shop is bought for 50 rubies; an idle open one is upgraded for 20.
+        // A closed shop is bought for 50 rubies; an idle open one is upgraded for 20. The offer
+        // board, here without its optional text label, shows which.
+        StoreSellingBoard board = Fill(data.StoreSelling.AddComponent<StoreSellingBoard>(), 3);
         int rubies = data.RubyNum();
         foreach (string look in new[] { "b005", "sh0001" })
         {
             (look == "b005" ? store.Shop[3].StoreOpen : store.Shop[3].GetComponent<tk2dUIItem>()).SimulateClick();
-            Assert.True(data.StoreSelling.activeSelf);
+            Assert.True(data.StoreSelling.activeSelf && board.MainImg.CurrentSprite.name == look);
             data.StartCoroutine("BuyShop");
             Assert.True(RunUntil(() => store.Shop[3].MainShop.CurrentSprite.name == look && !store.ShopBox.activeSelf));
         }
