@@ -73,7 +73,10 @@ public class StarManager : MonoBehaviour {
 	
 	void OnDisable()
 	{
-		// Every disable destroys this widget, so each result needs a fresh instance.
+		// Every disable destroys this widget, so each result needs a fresh instance. That ends the
+		// star animation too, so the flag it holds in the game scenes is released here.
+		if (Application.loadedLevelName == "GameScene" || Application.loadedLevelName == "GameScene2")
+			DataSave.inst.b_BuyShopping=false;
 		Destroy(gameObject);
 	}
 
@@ -82,7 +85,7 @@ public class StarManager : MonoBehaviour {
 		if (Application.loadedLevelName == "GameScene" || Application.loadedLevelName == "GameScene2")
 		{
 			// The flag is held during the animation in the game scenes. The reset at the end only
-			// runs if the coroutine finishes.
+			// runs if the coroutine finishes; a disable on the way releases it in OnDisable.
 			DataSave.inst.b_BuyShopping=true;
 		}
 		

@@ -134,8 +134,16 @@ public class PuzzleTests : GameTest
         Assert.Equal(26 - board.moves, game.m_moveCheck.MoveCount);
         Assert.False(board.canMove);
 
+        // The clear board's stars hold its buttons while they fly in; hidden on the way, they let go.
+        GameObject stars = Node("Prefabs/StarBoard");
+        stars.transform.parent.gameObject.SetActive(false);
+        foreach (string star in new[] { "0", "1", "2" }) Node(star, stars.transform);
+        stars.AddComponent<StarManager>(); Resources.prefabs["StarBoard"] = stars;
+        game.LevelUpText.AddComponent<SuccessTextSetting>();
+
         Assert.True(RunUntil(() => game.SuccessBoard.activeSelf));
         Assert.False(game.FailBoard.activeSelf);
+        game.LevelUpText.SetActive(false);
         game.SendMessage("SellCloth");
         Assert.Equal(1000, DataSave.inst.ShopInfo[0].ShopMoney);
         Assert.Equal(120, DataSave.inst.ShopInfo[0].ShopTime);
