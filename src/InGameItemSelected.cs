@@ -24,8 +24,8 @@ public class InGameItemSelected : MonoBehaviour
                 if (!MonoSingleton<DataSave>.inst.b_SBGX)
                 {
                     MonoSingleton<DataSave>.inst.audio.PlayOneShot(MonoSingleton<DataSave>.inst.ClickAudio);
-                    PlayerPrefs.SetInt("selectItem", ToggleGroup.SelectedIndex);
                 }
+                PlayerPrefs.SetInt("selectItem", ToggleGroup.SelectedIndex);
             }
         }
         else if (MonoSingleton<LevelManager>.inst.GetStarLevel() == 1)
